@@ -1,0 +1,360 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Net.NetworkInformation;
+using Microsoft.Win32;
+using Utils.Web;
+
+namespace BitMeter2
+{
+	public partial class frmSettings : frmBaseForm
+	{
+		
+		/// <summary>
+		/// Sixteen slots, indexed 0 to 15; any index past 15 throws, so this size must cover every
+		/// page reached from the tree.
+		/// </summary>
+		private Panel[] panels = new Panel[16];
+		private TreeNode[] nodes = new TreeNode[16];
+		/// <summary>
+		/// The pattern holds one * filled from one key, so this is the localized "none" text inside
+		/// angle brackets, which keeps it apart from a scheme name.
+		/// </summary>
+		private string NO_SCHEME = Helper.subStrings("<*>", "frmSettings.none");
+
+		public frmSettings()
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
+			btnOK.Text = Helper.getString("main.ok");
+			btnCancel.Text = Helper.getString("main.cancel");
+			btnApply.Text = Helper.getString("main.apply");
+			
+			// Tooltips are set here rather than in the designer so that they are localized like
+			// the rest of the form.
+			toolTip1.SetToolTip(btnConnHelp, Helper.getString("frmSettings.valuehelp"));
+			toolTip1.SetToolTip(btnDelete, Helper.getString("frmSettings.delselcolschm"));
+			toolTip1.SetToolTip(btnSave, Helper.getString("frmSettings.savecurrschm"));
+			toolTip1.SetToolTip(btnClearHistory, Helper.getString("frmSettings.delproxyinfo"));
+			toolTip1.SetToolTip(picBackupFolder, Helper.getString("frmSettings.clicktoopen"));
+			// All three colour buttons share one tooltip text.
+			toolTip1.SetToolTip(btnEditColour, Helper.getString("frmSettings.editselcol"));
+			toolTip1.SetToolTip(btnReadoutTextColour, Helper.getString("frmSettings.editselcol"));
+			toolTip1.SetToolTip(btnReadoutBackColour, Helper.getString("frmSettings.editselcol"));
+
+			// Top-level pages and their child pages appear in this order; the child nodes sit
+			// under Graph and Appearance only.
+			tvwMain.Nodes.AddRange(
+				new TreeNode[] {
+					new TreeNode(Helper.getString("frmSettings.graph"), new TreeNode[] {
+																						new TreeNode(Helper.getString("frmSettings.scale")),
+																						new TreeNode(Helper.getString("frmSettings.options")),
+																						new TreeNode(Helper.getString("frmSettings.infopane"))}),
+					new TreeNode(Helper.getString("frmSettings.stopwatch")),
+					new TreeNode(Helper.getString("frmSettings.appearance"), new TreeNode[] {
+																						new TreeNode(Helper.getString("frmSettings.colours")),
+																						new TreeNode(Helper.getString("main.transparency"))}),
+					new TreeNode(Helper.getString("frmSettings.startup")),
+					new TreeNode(Helper.getString("frmSettings.webproxy")),
+					new TreeNode(Helper.getString("frmSettings.adapters")),
+					new TreeNode(Helper.getString("frmSettings.webserver"))}
+
+				);
+			chkGraphScaleShowMax.Text = Helper.getString("frmSettings.showgraphmax");
+			label32.Text = Helper.getString("frmSettings.scaleexpln");
+			label33.Text = Helper.getString("frmSettings.scalesettings");
+			label27.Text = Helper.getString("frmSettings.graphmax");
+			label26.Text = Helper.getString("frmSettings.connhelper");
+			label4.Text = Helper.getString("frmSettings.bps");
+			chkAutoAdjustScale.Text = Helper.getString("frmSettings.autoadjustscale");
+			chkAddBuffer.Text = Helper.getString("frmSettings.add10percent");
+			chkDrawFatLines.Text = Helper.getString("frmSettings.fatlines");
+			label63.Text = Helper.getString("units.second.plural");
+			chkShowIntervalBars.Text = Helper.getString("frmSettings.showintbars");
+			
+			chkUseOverlapColour.Text = Helper.getString("frmSettings.useoverlapcol");
+			label24.Text = Helper.getString("frmSettings.graphoptsettings");
+			label44.Text = Helper.getString("frmSettings.graphoptexpl");
+
+			label16.Text = Helper.getString("units.second.plural");
+			label2.Text = Helper.getString("frmSettings.scrollint");
+			// Each * is filled in turn by the four keys, giving a long form then a short form, for
+			// example "Megabits/sec [Mb/s]".
+			rdbMBits.Text = Helper.subStrings("*/* [*/*]","units.megabit.plural","units.second.abbrev" ,"units.megabit.abbrev","units.second.abbrev.letter");
+			rdbMBytes.Text = Helper.subStrings("*/* [*/*]","units.megabyte.plural","units.second.abbrev" ,"units.megabyte.abbrev","units.second.abbrev.letter");
+			rdbBits.Text = Helper.subStrings("*/* [*/*]","units.kilobit.plural","units.second.abbrev" ,"units.kilobit.abbrev","units.second.abbrev.letter");
+			rdbBytes.Text = Helper.subStrings("*/* [*/*]","units.kilobyte.plural","units.second.abbrev" ,"units.kilobyte.abbrev","units.second.abbrev.letter");
+			rdbLine.Text = Helper.getString("frmSettings.linegrzph");
+			label13.Text = Helper.getString("frmSettings.graphtype");
+			rdbBar.Text = Helper.getString("frmSettings.bargraph");
+			label10.Text = Helper.getString("frmSettings.units");
+
+			btnSWSelectNone.Text = Helper.getString("frmSettings.none");
+			btnSWSelectAll.Text = Helper.getString("frmSettings.all");
+			chkSWShowULMin.Text = Helper.getString("main.ulmin");
+			chkSWShowULMax.Text = Helper.getString("main.ulmax");
+			chkSWShowDLMin.Text = Helper.getString("main.dlmin");
+			chkSWShowDLMax.Text = Helper.getString("main.dlmax");
+			chkSWShowCombTotal.Text = Helper.getString("main.combinedtotal");
+			chkSWShowULAvg.Text = Helper.getString("frmSettings.ulavg");
+			chkSWShowDLAvg.Text = Helper.getString("frmSettings.dlavg");
+			chkSWShowULTotal.Text = Helper.getString("frmSettings.ultotal");
+			chkSWShowDLTotal.Text = Helper.getString("frmSettings.dltotal");
+			chkSWShowMillis.Text = Helper.getString("frmSettings.showmillis");
+			chkSWShowTime.Text = Helper.getString("main.time");
+
+			label36.Text = Helper.getString("frmSettings.swsettings");
+			label35.Text = Helper.getString("frmSettings.swexpl");
+			// This box and chkAlwaysRunStopwatch below share the same text key, so both show the
+			// same label.
+			chkSWAlwaysRun.Text = Helper.getString("frmSettings.swonstart");
+
+			label19.Text = Helper.getString("frmSettings.fontsize");
+			lnkAppearReadout.Text = Helper.getString("main.readout.area");
+			lnkAppearTrayIcon.Text = Helper.getString("frmSettings.trayicon");
+			label37.Text = Helper.getString("frmSettings.appearsettings");
+			label38.Text = Helper.getString("frmSettings.appearexpl");
+			lnkAppearTrans.Text = Helper.getString("main.transparency");
+			lnlAppearColours.Text = Helper.getString("frmSettings.colours");
+			// The position of each entry sets its index, so reordering these changes which option
+			// an index refers to.
+			lstColourOptions.Items.AddRange(new object[] { Helper.getString("frmSettings.graphborder"), 
+																Helper.getString("main.readout.border"), 
+																Helper.getString("frmSettings.fadebg")});
+
+			// Entries are placed in this fixed order; inserting or moving one shifts the index of
+			// every entry after it.
+			lstColours.Items.AddRange(new object[] { 
+														Helper.getString("main.download"),
+														Helper.getString("frmSettings.overlap"),
+														Helper.getString("main.upload"),
+														Helper.getString("frmSettings.infotext"),
+														Helper.getString("frmSettings.readouttext"),
+														Helper.getString("main.readout.bg"),
+														Helper.getString("frmSettings.graphbg"),
+														Helper.getString("frmSettings.graphbgfade")
+													 });
+
+			label28.Text = Helper.getString("frmSettings.coloursets");
+			label39.Text = Helper.getString("frmSettings.coloutsetsexpl");
+			label18.Text = Helper.getString("frmSettings.openscheme");
+
+			label45.Text = Helper.getString("frmSettings.transsets");
+			label46.Text = Helper.getString("frmSettings.transsetsexpl");
+			// Items are cleared before adding so anything set in the designer is not listed twice.
+			cmbTransparency.Items.Clear();
+			// Index 0 is opaque and index n stands for n times 10 percent, so index 3 shows "30%"
+			// and the highest, 9, shows "90%".
+			cmbTransparency.Items.AddRange(new object[] {
+															Helper.getString("main.opaque"),
+															"10%",
+															"20%",
+															"30%",
+															"40%",
+															"50%",
+															"60%", 
+															"70%", 
+															"80%", 
+															"90%"
+														});
+
+			label6.Text = Helper.getString("main.transparency");
+
+			label31.Text = Helper.getString("frmSettings.infopaneexpl");
+			label30.Text = Helper.getString("frmSettings.infopanesets");
+			// Cleared for the same reason as the main transparency list, so the entries are not
+			// doubled.
+			cmbInfoPaneTrans.Items.Clear();
+			// Same layout as the main transparency list: index n is n times 10 percent, with 0
+			// meaning opaque.
+			cmbInfoPaneTrans.Items.AddRange(new object[] {
+															Helper.getString("main.opaque"),
+															"10%",
+															"20%",
+															"30%",
+															"40%",
+															"50%",
+															"60%", 
+															"70%", 
+															"80%", 
+															"90%"
+														});
+
+			label29.Text = Helper.getString("main.transparency");
+			chkInfoPaneStats.Text = Helper.getString("frmSettings.infopaneonstats");
+			chkInfoPane.Text = Helper.getString("frmSettings.infopaneonmain");
+	
+			label47.Text = Helper.getString("frmSettings.webproxysets");
+			label48.Text = Helper.getString("frmSettings.webproxyexpl");
+			btnTest.Text = Helper.getString("frmSettings.testweb");
+			chkUseProxy.Text = Helper.getString("frmSettings.useproxy");
+			label23.Text = Helper.getString("frmSettings.password");
+			label22.Text = Helper.getString("frmSettings.username");
+			label21.Text = Helper.getString("frmSettings.proxyserver");
+
+			label40.Text = Helper.getString("frmSettings.adaptersets");
+			label41.Text = Helper.getString("frmSettings.selectadapter");
+			label14.Text = Helper.getString("frmSettings.speed");
+			label12.Text = Helper.getString("frmSettings.type");
+			label11.Text = Helper.getString("frmSettings.address");
+			label8.Text = Helper.getString("frmSettings.description");
+			columnHeader2.Text = Helper.getString("frmSettings.description"); 
+			chkEnsureOnScreen.Text = Helper.getString("frmSettings.checkscreenboundary");
+
+			chkAlwaysRunStopwatch.Text = Helper.getString("frmSettings.swonstart");
+
+			label25.Text = Helper.getString("frmSettings.startsetsexpl");
+			label34.Text = Helper.getString("frmSettings.startsets");
+			rdbCurrUserStartup.Text = Helper.getString("frmSettings.currentuser");
+			rdbAllUsersStartup.Text = Helper.getString("frmSettings.allusers");
+			chkStartInTray.Text = Helper.getString("frmSettings.startintray");
+			chkAutoVersionCheck.Text = Helper.getString("frmSettings.newverscheck");
+			chkRunAtStartUp.Text = Helper.getString("frmSettings.startwithwin");
+
+			label60.Text = Helper.getString("frmSettings.transtomonitor");
+			// Cleared first so the three directions appear only once.
+			cmbAudioVolumeDirection.Items.Clear();
+			// Order fixes the index of each direction: 0 download, 1 upload, 2 combined; moving an
+			// entry changes which direction an index means.
+			cmbAudioVolumeDirection.Items.AddRange(new object[] {
+														Helper.getString("main.download"),
+														Helper.getString("main.upload"),
+														Helper.getString("frmSettings.combined") });
+			label61.Text = Helper.getString("frmSettings.kbtrans");
+
+			label62.Text = Helper.getString("frmSettings.notifyeachtime");
+			label59.Text = Helper.getString("frmSettings.transtomonitor");
+			cmbAudioTimeDirection.Items.Clear();
+			// Same order as the volume list, so both direction lists use the same index for the
+			// same direction.
+			cmbAudioTimeDirection.Items.AddRange(new object[] {
+														Helper.getString("main.download"),
+														Helper.getString("main.upload"),
+														Helper.getString("frmSettings.combined") });
+			label57.Text = Helper.getString("frmSettings.kbtrans");
+			label58.Text = Helper.getString("frmSettings.fastbeepifmorethan");
+			label56.Text = Helper.getString("frmSettings.kbtrans");
+			label55.Text = Helper.getString("frmSettings.slowbeepiflessthan");
+			label54.Text = Helper.getString("units.second.plural");
+			label53.Text = Helper.getString("frmSettings.notifyevery");
+			rdbAudioByVolume.Text = Helper.getString("frmSettings.notifyaftervol");
+			rdbAudioByTime.Text = Helper.getString("frmSettings.notifyeach");
+
+			chkEnableAudioTicker.Text = Helper.getString("frmSettings.enableaudio");
+			label20.Text = Helper.getString("frmSettings.audiosets");
+			label52.Text = Helper.getString("frmSettings.audiosetsexpl");
+
+			rdbBackupManual.Text = Helper.getString("frmSettings.manualbackups");
+			rdbBackupAuto.Text = Helper.getString("frmSettings.autobackups");
+			rdbBackupNone.Text = Helper.getString("frmSettings.nobackups");
+			lnkRestoreAll.Text = Helper.getString("frmSettings.restoreall");
+			lnkBackupAll.Text = Helper.getString("frmSettings.backupall");
+
+			lnkAlertsRestore.Text = Helper.getString("frmSettings.restore");
+			lnkAlertsBackup.Text = Helper.getString("frmSettings.backupnow");
+			label68.Text = Helper.getString("frmSettings.alertsfile");
+			lnkSettingsRestore.Text = Helper.getString("frmSettings.restore");
+			lnkSettingsBackup.Text = Helper.getString("frmSettings.backupnow"); 
+			label67.Text = Helper.getString("frmSettings.setsfile");
+			lnkHistoryRestore.Text = Helper.getString("frmSettings.restore");
+			lnkHistoryBackup.Text = Helper.getString("frmSettings.backupnow"); 
+			label66.Text = Helper.getString("frmSettings.historyfile");
+
+			label64.Text = Helper.getString("frmSettings.backupsets");
+			label65.Text = Helper.getString("frmSettings.backupsetsexpl");
+
+			label79.Text = Helper.getString("units.second.abbrev");
+			label80.Text = Helper.getString("frmSettings.timeout");
+			label77.Text = Helper.getString("units.second.abbrev");
+			label78.Text = Helper.getString("frmSettings.statsrefresh");
+			label76.Text = Helper.getString("units.second.abbrev");
+			label75.Text = Helper.getString("frmSettings.graphrefresh");
+			lnkOpenBrowser.Text = Helper.getString("frmSettings.openinbrowser");
+			lnkServerLog.Text = Helper.getString("frmSettings.viewlog");
+			chkServerLogging.Text = Helper.getString("frmSettings.logwstraffic");
+			label72.Text = Helper.getString("frmSettings.ipfilter");
+			label71.Text = Helper.getString("frmSettings.port");
+			chkRunServer.Text = Helper.getString("frmSettings.runws");
+			label69.Text = Helper.getString("frmSettings.wssets");
+			label70.Text = Helper.getString("frmSettings.wssetsexpl");
+
+			rdbIconClickBringToFront.Text = Helper.getString("frmSettings.clickbringtofront");
+			rdbIconClickToggle.Text = Helper.getString("frmSettings.clicktoggle");
+			groupBox2.Text = Helper.getString("frmSettings.iconset");
+			rdbIconSet2.Text = Helper.getString("frmSettings.alticonset");
+			rdbIconSet1.Text = Helper.getString("frmSettings.deficonset");
+			groupBox1.Text = Helper.getString("frmSettings.captioninfo");
+			chkIconShowTodaysTotals.Text = Helper.getString("frmSettings.showtodaystotals");
+			chkIconCurrentSpeed.Text = Helper.getString("frmSettings.showcurrspeed");
+			label73.Text = Helper.getString("frmSettings.trayiconsets");
+			label74.Text = Helper.getString("frmSettings.trayiconsetsexpl");
+
+			label42.Text = Helper.getString("frmSettings.graphsets");
+			label43.Text = Helper.getString("frmSettings.graphsetsexpl");
+
+			lnkInfoPane.Text = Helper.getString("frmSettings.infopane");
+			lnkOptions.Text = Helper.getString("frmSettings.options");
+			lnkGraphScale.Text = Helper.getString("frmSettings.scale");
+
+			label7.Text = Helper.getString("frmSettings.rdbgcolour");
+			label5.Text = Helper.getString("frmSettings.rdtextcolour");
+			chkReadoutBorder.Text = Helper.getString("frmSettings.showrdborder");
+			chkTextInReadout.Text = Helper.getString("frmSettings.showdlulinrd");
+			groupBox3.Text = Helper.getString("frmSettings.rdfontsize");
+			rdbFontLarge.Text = Helper.getString("frmSettings.large");
+			rdbFontMedium.Text = Helper.getString("frmSettings.medium");
+			rdbFontSmall.Text = Helper.getString("frmSettings.small");
+			chkShowReadout.Text = Helper.getString("frmSettings.displayrd");
+			label1.Text = Helper.getString("frmSettings.rdsets");
+			label3.Text = Helper.getString("frmSettings.rdsetsexpl");
+
+			// The window caption is localized along with the controls.
+			Text = Helper.getString("frmSettings.settings");
+
+			label9.Text = Helper.getString("frmSettings.bps");
+			lblSurgeProtection.Text = Helper.getString("frmSettings.surgeprotection");
+			chkEnableSurgeProtection.Text = Helper.getString("frmSettings.enablesurge");
+
+			// Handlers are attached once, after all text and list items are set; attaching a
+			// second time would run each handler twice per event.
+			chkAutoAdjustScale.CheckedChanged += new System.EventHandler(chkAutoAdjustScale_CheckedChanged);
+			btnOK.Click += new EventHandler(btnOK_Click);
+			btnCancel.Click += new EventHandler(btnCancel_Click);
+			btnApply.Click += new EventHandler(btnApply_Click);
+			btnConnHelp.Click += new EventHandler(btnConnHelp_Click);
+			cmbSchemes.SelectedIndexChanged += new EventHandler(cmbSchemes_SelectedIndexChanged);
+			btnSave.Click += new EventHandler(btnSave_Click);
+			btnDelete.Click += new EventHandler(btnDelete_Click);
+			btnClearHistory.Click += new EventHandler(btnClearHistory_Click);
+
+			// The scheme object is created after the buttons are wired, and its Changed event is
+			// subscribed once here for the life of the form.
+			colourScheme = new ColourScheme();
+			colourScheme.Changed += new ColourScheme.OnChangedHandler(colourScheme_Changed);
+
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			// Managed components are released only on an explicit Dispose, not when called from a
+			// finalizer.
+			if( disposing )
+			{
+				// components stays null when the designer created no components, so it is checked
+				// before use.
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			// The base form must always be disposed, whatever the value of disposing.
+			base.Dispose( disposing );
+		}
+    }
+}
