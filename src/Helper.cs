@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using System.Resources;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using BitMeter2.NetAdapters;
+using NetAdapters;
 using System.Threading;
 using System.Management;
 

@@ -42,7 +42,7 @@ namespace BitMeter2
         private System.Windows.Forms.MenuItem mniFloat;
         private System.Windows.Forms.MenuItem mniSettings;
         private System.Windows.Forms.MenuItem mniSendToTray;
-        private GraphClass.Graph graph1;
+        private Graph graph1;
         private System.Windows.Forms.Label lblStats;
         private System.Windows.Forms.Timer transTimer;
         private int transTimerTicks;
@@ -239,7 +239,7 @@ namespace BitMeter2
             this.menuItem5 = new System.Windows.Forms.MenuItem();
             this.mniExit = new System.Windows.Forms.MenuItem();
             this.lblStats = new System.Windows.Forms.Label();
-            this.graph1 = new GraphClass.Graph();
+            this.graph1 = new Graph();
             this.transTimer = new System.Windows.Forms.Timer(this.components);
             this.trayIcon = new System.Windows.Forms.NotifyIcon(this.components);
             this.helpProvider = new System.Windows.Forms.HelpProvider();
@@ -798,7 +798,7 @@ namespace BitMeter2
                 graph1.Enabled = true;
                 graph1.ShowUserUnitsOnInfoPane = true;
 
-                graph1.StartCap += new GraphClass.Graph.StartCapHandler(this.frmMain_MouseDown);
+                graph1.StartCap += new StartCapHandler(this.frmMain_MouseDown);
                 this.lblStats.MouseDown += new MouseEventHandler(this.lbl_MouseDown);
                 this.mniStatsGrid.Click += new EventHandler(mniStatsGrid_Click);
                 this.lblStats.MouseEnter += new EventHandler(lblStats_MouseEnter);

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
-using Utils.Web;
 
 namespace BitMeter2
 {
@@ -21,6 +20,260 @@ namespace BitMeter2
 		/// angle brackets, which keeps it apart from a scheme name.
 		/// </summary>
 		private string NO_SCHEME = Helper.subStrings("<*>", "frmSettings.none");
+
+		// Indices of the web colours in lstColours (0-8 are the window colours, 9 and 16 are used
+		// as plain numbers).
+		private const int COL_WDLF_INDX = 10;
+		private const int COL_WOLB_INDX = 11;
+		private const int COL_WOLF_INDX = 12;
+		private const int COL_WULB_INDX = 13;
+		private const int COL_WULF_INDX = 14;
+		private const int COL_WMB_INDX = 15;
+		private const int COL_WGB_INDX = 17;
+		private const int COL_WGF_INDX = 18;
+		private const int COL_WBK_INDX = 19;
+
+		internal frmMain parentForm;
+		private ColourScheme colourScheme;
+		private AppSettings settings;
+		private int selectedNodeIndex;
+		private bool updatingComboValue;
+		private bool inApplyAudioTickerStatusToGUI;
+
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.Button btnOK;
+		private System.Windows.Forms.Button btnCancel;
+		private System.Windows.Forms.ColorDialog colorDialog1;
+		private System.Windows.Forms.Button btnApply;
+		private System.Windows.Forms.ToolTip toolTip1;
+		private System.Windows.Forms.Button btnConnHelp;
+		private System.Windows.Forms.Button btnDelete;
+		private System.Windows.Forms.Button btnSave;
+		private System.Windows.Forms.Button btnClearHistory;
+		private System.Windows.Forms.PictureBox picBackupFolder;
+		private System.Windows.Forms.Button btnEditColour;
+		private System.Windows.Forms.Button btnReadoutTextColour;
+		private System.Windows.Forms.Button btnReadoutBackColour;
+		private System.Windows.Forms.TreeView tvwMain;
+		private System.Windows.Forms.Panel pnlGraphScale;
+		private System.Windows.Forms.Label lblSurgeProtection;
+		private System.Windows.Forms.Label label9;
+		private System.Windows.Forms.TextBox txtSurgeMinimum;
+		private System.Windows.Forms.CheckBox chkEnableSurgeProtection;
+		private System.Windows.Forms.CheckBox chkGraphScaleShowMax;
+		private System.Windows.Forms.Label label32;
+		private System.Windows.Forms.Label label33;
+		private System.Windows.Forms.Label label27;
+		private System.Windows.Forms.Label label26;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.CheckBox chkAutoAdjustScale;
+		private System.Windows.Forms.CheckBox chkAddBuffer;
+		private System.Windows.Forms.TextBox txtMaxValue;
+		private System.Windows.Forms.Panel pnlGraphOptions;
+		private System.Windows.Forms.CheckBox chkDrawFatLines;
+		private System.Windows.Forms.Label label63;
+		private System.Windows.Forms.NumericUpDown numIntervalBars;
+		private System.Windows.Forms.CheckBox chkShowIntervalBars;
+		private System.Windows.Forms.CheckBox chkUseOverlapColour;
+		private System.Windows.Forms.Label label24;
+		private System.Windows.Forms.Label label44;
+		private System.Windows.Forms.Label label16;
+		private System.Windows.Forms.NumericUpDown numScrollInterval;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.RadioButton rdbMBits;
+		private System.Windows.Forms.RadioButton rdbMBytes;
+		private System.Windows.Forms.RadioButton rdbBits;
+		private System.Windows.Forms.RadioButton rdbBytes;
+		private System.Windows.Forms.RadioButton rdbLine;
+		private System.Windows.Forms.Label label13;
+		private System.Windows.Forms.RadioButton rdbBar;
+		private System.Windows.Forms.Label label10;
+		private System.Windows.Forms.Panel pnlStopwatch;
+		private System.Windows.Forms.Button btnSWSelectNone;
+		private System.Windows.Forms.Button btnSWSelectAll;
+		private System.Windows.Forms.Label label51;
+		private System.Windows.Forms.Label label50;
+		private System.Windows.Forms.Label label49;
+		private System.Windows.Forms.CheckBox chkSWShowULMin;
+		private System.Windows.Forms.CheckBox chkSWShowULMax;
+		private System.Windows.Forms.CheckBox chkSWShowDLMin;
+		private System.Windows.Forms.CheckBox chkSWShowDLMax;
+		private System.Windows.Forms.CheckBox chkSWShowCombTotal;
+		private System.Windows.Forms.CheckBox chkSWShowULAvg;
+		private System.Windows.Forms.CheckBox chkSWShowDLAvg;
+		private System.Windows.Forms.CheckBox chkSWShowULTotal;
+		private System.Windows.Forms.CheckBox chkSWShowDLTotal;
+		private System.Windows.Forms.CheckBox chkSWShowMillis;
+		private System.Windows.Forms.CheckBox chkSWShowTime;
+		private System.Windows.Forms.Label label36;
+		private System.Windows.Forms.Label label35;
+		private System.Windows.Forms.CheckBox chkSWAlwaysRun;
+		private System.Windows.Forms.Label label19;
+		private System.Windows.Forms.NumericUpDown udSWFontSize;
+		private System.Windows.Forms.Panel pnlAppearance;
+		private System.Windows.Forms.LinkLabel lnkAppearReadout;
+		private System.Windows.Forms.LinkLabel lnkAppearTrayIcon;
+		private System.Windows.Forms.Label label37;
+		private System.Windows.Forms.Label label38;
+		private System.Windows.Forms.LinkLabel lnkAppearTrans;
+		private System.Windows.Forms.LinkLabel lnlAppearColours;
+		private System.Windows.Forms.Panel pnlAppearColours;
+		private System.Windows.Forms.Label lblSelectedColour;
+		private System.Windows.Forms.Label lblColourOptDescription;
+		private System.Windows.Forms.Label lblColourDescription;
+		private System.Windows.Forms.CheckedListBox lstColourOptions;
+		private System.Windows.Forms.ListBox lstColours;
+		private System.Windows.Forms.Label label28;
+		private System.Windows.Forms.Label label39;
+		private System.Windows.Forms.Label label18;
+		private System.Windows.Forms.ComboBox cmbSchemes;
+		private System.Windows.Forms.Panel pnlAppearTrans;
+		private System.Windows.Forms.Label label45;
+		private System.Windows.Forms.Label label46;
+		private System.Windows.Forms.ComboBox cmbTransparency;
+		private System.Windows.Forms.Label label6;
+		private System.Windows.Forms.Panel pnlGraphInfoPane;
+		private System.Windows.Forms.Label label31;
+		private System.Windows.Forms.Label label30;
+		private System.Windows.Forms.ComboBox cmbInfoPaneTrans;
+		private System.Windows.Forms.Label label29;
+		private System.Windows.Forms.CheckBox chkInfoPaneStats;
+		private System.Windows.Forms.CheckBox chkInfoPane;
+		private System.Windows.Forms.Panel pnlWebProxy;
+		private System.Windows.Forms.Label label47;
+		private System.Windows.Forms.Label label48;
+		private System.Windows.Forms.Button btnTest;
+		private System.Windows.Forms.CheckBox chkUseProxy;
+		private System.Windows.Forms.TextBox txtProxyPass;
+		private System.Windows.Forms.TextBox txtProxyUser;
+		private System.Windows.Forms.TextBox txtProxyUrl;
+		private System.Windows.Forms.Label label23;
+		private System.Windows.Forms.Label label22;
+		private System.Windows.Forms.Label label21;
+		private System.Windows.Forms.Panel pnlAdapters;
+		private System.Windows.Forms.Label label40;
+		private System.Windows.Forms.Label label41;
+		private System.Windows.Forms.Label lblSpeed;
+		private System.Windows.Forms.Label label14;
+		private System.Windows.Forms.Label lblType;
+		private System.Windows.Forms.Label label12;
+		private System.Windows.Forms.Label lblMACAddress;
+		private System.Windows.Forms.Label label11;
+		private System.Windows.Forms.Label lblDescription;
+		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.ListView lvwAdapters;
+		private System.Windows.Forms.ColumnHeader columnHeader1;
+		private System.Windows.Forms.ColumnHeader columnHeader2;
+		private System.Windows.Forms.Panel pnlStartUp;
+		private System.Windows.Forms.CheckBox chkEnsureOnScreen;
+		private System.Windows.Forms.CheckBox chkAlwaysRunStopwatch;
+		private System.Windows.Forms.Label label25;
+		private System.Windows.Forms.Label label34;
+		private System.Windows.Forms.RadioButton rdbCurrUserStartup;
+		private System.Windows.Forms.RadioButton rdbAllUsersStartup;
+		private System.Windows.Forms.CheckBox chkStartInTray;
+		private System.Windows.Forms.CheckBox chkAutoVersionCheck;
+		private System.Windows.Forms.CheckBox chkRunAtStartUp;
+		private System.Windows.Forms.Panel pnlAudioTicker;
+		private System.Windows.Forms.Panel pnlAudioVolume;
+		private System.Windows.Forms.Label label60;
+		private System.Windows.Forms.ComboBox cmbAudioVolumeDirection;
+		private System.Windows.Forms.Label label61;
+		private System.Windows.Forms.TextBox txtAudioVolumeSize;
+		private System.Windows.Forms.Label label62;
+		private System.Windows.Forms.Panel pnlAudioTime;
+		private System.Windows.Forms.Label label59;
+		private System.Windows.Forms.ComboBox cmbAudioTimeDirection;
+		private System.Windows.Forms.Label label57;
+		private System.Windows.Forms.TextBox txtAudioTimeFastBeepLimit;
+		private System.Windows.Forms.Label label58;
+		private System.Windows.Forms.Label label56;
+		private System.Windows.Forms.TextBox txtAudioTimeSlowBeepLimit;
+		private System.Windows.Forms.Label label55;
+		private System.Windows.Forms.Label label54;
+		private System.Windows.Forms.Label label53;
+		private System.Windows.Forms.NumericUpDown numAudioTimeSeconds;
+		private System.Windows.Forms.RadioButton rdbAudioByVolume;
+		private System.Windows.Forms.RadioButton rdbAudioByTime;
+		private System.Windows.Forms.CheckBox chkEnableAudioTicker;
+		private System.Windows.Forms.Label label20;
+		private System.Windows.Forms.Label label52;
+		private System.Windows.Forms.ErrorProvider errorProvider1;
+		private System.Windows.Forms.Panel pnlBackups;
+		private System.Windows.Forms.Label lblBackupFolder;
+		private System.Windows.Forms.RadioButton rdbBackupManual;
+		private System.Windows.Forms.RadioButton rdbBackupAuto;
+		private System.Windows.Forms.RadioButton rdbBackupNone;
+		private System.Windows.Forms.LinkLabel lnkRestoreAll;
+		private System.Windows.Forms.LinkLabel lnkBackupAll;
+		private System.Windows.Forms.LinkLabel lnkAlertsRestore;
+		private System.Windows.Forms.LinkLabel lnkAlertsBackup;
+		private System.Windows.Forms.PictureBox picGotAlerts;
+		private System.Windows.Forms.Label label68;
+		private System.Windows.Forms.LinkLabel lnkSettingsRestore;
+		private System.Windows.Forms.LinkLabel lnkSettingsBackup;
+		private System.Windows.Forms.PictureBox picGotSettings;
+		private System.Windows.Forms.Label label67;
+		private System.Windows.Forms.LinkLabel lnkHistoryRestore;
+		private System.Windows.Forms.LinkLabel lnkHistoryBackup;
+		private System.Windows.Forms.PictureBox picGotHistory;
+		private System.Windows.Forms.Label label66;
+		private System.Windows.Forms.Label label64;
+		private System.Windows.Forms.Label label65;
+		private System.Windows.Forms.Panel pnlServer;
+		private System.Windows.Forms.Label label79;
+		private System.Windows.Forms.NumericUpDown numWebTimeout;
+		private System.Windows.Forms.Label label80;
+		private System.Windows.Forms.Label label77;
+		private System.Windows.Forms.NumericUpDown numWebStatsRefresh;
+		private System.Windows.Forms.Label label78;
+		private System.Windows.Forms.Label label76;
+		private System.Windows.Forms.NumericUpDown numWebGraphRefresh;
+		private System.Windows.Forms.Label label75;
+		private System.Windows.Forms.LinkLabel lnkOpenBrowser;
+		private System.Windows.Forms.LinkLabel lnkServerLog;
+		private System.Windows.Forms.CheckBox chkServerLogging;
+		private System.Windows.Forms.TextBox txtServerIPFilter;
+		private System.Windows.Forms.Label label72;
+		private System.Windows.Forms.TextBox txtServerPort;
+		private System.Windows.Forms.Label label71;
+		private System.Windows.Forms.CheckBox chkRunServer;
+		private System.Windows.Forms.Label label69;
+		private System.Windows.Forms.Label label70;
+		private System.Windows.Forms.Panel pnlTrayIcon;
+		private System.Windows.Forms.RadioButton rdbIconClickBringToFront;
+		private System.Windows.Forms.RadioButton rdbIconClickToggle;
+		private System.Windows.Forms.GroupBox groupBox2;
+		private System.Windows.Forms.PictureBox pictureBox2;
+		private System.Windows.Forms.PictureBox pictureBox1;
+		private System.Windows.Forms.RadioButton rdbIconSet2;
+		private System.Windows.Forms.RadioButton rdbIconSet1;
+		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.CheckBox chkIconShowTodaysTotals;
+		private System.Windows.Forms.CheckBox chkIconCurrentSpeed;
+		private System.Windows.Forms.Label label73;
+		private System.Windows.Forms.Label label74;
+		private System.Windows.Forms.Panel pnlGraph;
+		private System.Windows.Forms.Label label42;
+		private System.Windows.Forms.Label label43;
+		private System.Windows.Forms.LinkLabel lnkInfoPane;
+		private System.Windows.Forms.LinkLabel lnkOptions;
+		private System.Windows.Forms.LinkLabel lnkGraphScale;
+		private System.Windows.Forms.Panel pnlReadout;
+		private System.Windows.Forms.Label lblReadoutBackColour;
+		private System.Windows.Forms.Label lblReadoutTextColour;
+		private System.Windows.Forms.Label label7;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.CheckBox chkReadoutBorder;
+		private System.Windows.Forms.CheckBox chkTextInReadout;
+		private System.Windows.Forms.GroupBox groupBox3;
+		private System.Windows.Forms.RadioButton rdbFontLarge;
+		private System.Windows.Forms.RadioButton rdbFontMedium;
+		private System.Windows.Forms.RadioButton rdbFontSmall;
+		private System.Windows.Forms.CheckBox chkShowReadout;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label3;
 
 		public frmSettings()
 		{
@@ -356,5 +609,59 @@ namespace BitMeter2
 			// The base form must always be disposed, whatever the value of disposing.
 			base.Dispose( disposing );
 		}
-    }
+    
+		// ---- SKELETON: filled in by the settings work ----
+		private void onColourSelectionChanged(ColourItemObject item) { }
+		private void showPanelAndSelectNode(int nodeIndex) { }
+		private void setUpColourLists(ColourScheme scheme) { }
+		private ColourScheme getSchemeFromSettings(AppSettings s) { return null; }
+		private void setColourScheme(ColourScheme scheme) { }
+		private bool doValidation() { return true; }
+		private void setStartupOptionEnabled(bool enabled) { }
+		private void updateProxyGUIFields() { }
+		private void refreshBackupGUI() { }
+		private void setServerFieldStatus(bool runServer) { }
+		private void refreshOpenBrowserLink() { }
+		private void btnDelete_Click(object sender, EventArgs e) { }
+		private void btnClearHistory_Click(object sender, EventArgs e) { }
+		private void chkUseProxy_CheckedChanged(object sender, EventArgs e) { }
+		private void chkSWShowTime_CheckedChanged(object sender, EventArgs e) { }
+		private void lnkGraphScale_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkOptions_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkInfoPane_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void picBackupFolder_Click(object sender, EventArgs e) { }
+		private void tvwMain_AfterSelect(object sender, TreeViewEventArgs e) { }
+		private void tvwMain_BeforeSelect(object sender, TreeViewCancelEventArgs e) { }
+		private void chkShowIntervalBars_CheckedChanged(object sender, EventArgs e) { }
+		private void btnSWSelectNone_Click(object sender, EventArgs e) { }
+		private void btnSWSelectAll_Click(object sender, EventArgs e) { }
+		private void chkSWAlwaysRun_CheckedChanged(object sender, EventArgs e) { }
+		private void lnkAppearTrayIcon_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkAppearTrans_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnlAppearColours_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lstColourOptions_SelectedIndexChanged(object sender, EventArgs e) { }
+		private void lstColourOptions_ItemCheck(object sender, ItemCheckEventArgs e) { }
+		private void lstColours_SelectedIndexChanged(object sender, EventArgs e) { }
+		private void btnTest_Click(object sender, EventArgs e) { }
+		private void txtProxyUrl_Validated(object sender, EventArgs e) { }
+		private void chkAlwaysRunStopwatch_CheckedChanged(object sender, EventArgs e) { }
+		private void chkRunAtStartUp_CheckedChanged(object sender, EventArgs e) { }
+		private void rdbAudioByVolume_CheckedChanged(object sender, EventArgs e) { }
+		private void rdbAudioByTime_CheckedChanged(object sender, EventArgs e) { }
+		private void chkEnableAudioTicker_CheckedChanged(object sender, EventArgs e) { }
+		private void rdbBackupManual_CheckedChanged(object sender, EventArgs e) { }
+		private void rdbBackupAuto_CheckedChanged(object sender, EventArgs e) { }
+		private void rdbBackupNone_CheckedChanged(object sender, EventArgs e) { }
+		private void lnkRestoreAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkBackupAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkAlertsRestore_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkAlertsBackup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkSettingsRestore_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkSettingsBackup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkHistoryRestore_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkHistoryBackup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkOpenBrowser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void lnkServerLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+		private void chkRunServer_CheckedChanged(object sender, EventArgs e) { }
+	}
 }

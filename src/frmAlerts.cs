@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace BitMeter2
+{
+	public class frmAlerts : Form
+	{
+	}
+}
