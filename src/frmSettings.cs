@@ -610,26 +610,17 @@ namespace BitMeter2
 			base.Dispose( disposing );
 		}
     
-		// ---- SKELETON: filled in by the settings work ----
-		private void onColourSelectionChanged(ColourItemObject item) { }
+		// ---- SKELETON: pages, navigation, validation (issue 3) ----
+
 		private void showPanelAndSelectNode(int nodeIndex) { }
-		private void setUpColourLists(ColourScheme scheme) { }
-		private ColourScheme getSchemeFromSettings(AppSettings s) { return null; }
-		private void setColourScheme(ColourScheme scheme) { }
 		private bool doValidation() { return true; }
 		private void setStartupOptionEnabled(bool enabled) { }
 		private void updateProxyGUIFields() { }
-		private void refreshBackupGUI() { }
-		private void setServerFieldStatus(bool runServer) { }
-		private void refreshOpenBrowserLink() { }
-		private void btnDelete_Click(object sender, EventArgs e) { }
-		private void btnClearHistory_Click(object sender, EventArgs e) { }
 		private void chkUseProxy_CheckedChanged(object sender, EventArgs e) { }
 		private void chkSWShowTime_CheckedChanged(object sender, EventArgs e) { }
 		private void lnkGraphScale_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 		private void lnkOptions_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 		private void lnkInfoPane_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void picBackupFolder_Click(object sender, EventArgs e) { }
 		private void tvwMain_AfterSelect(object sender, TreeViewEventArgs e) { }
 		private void tvwMain_BeforeSelect(object sender, TreeViewCancelEventArgs e) { }
 		private void chkShowIntervalBars_CheckedChanged(object sender, EventArgs e) { }
@@ -639,16 +630,34 @@ namespace BitMeter2
 		private void lnkAppearTrayIcon_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 		private void lnkAppearTrans_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 		private void lnlAppearColours_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lstColourOptions_SelectedIndexChanged(object sender, EventArgs e) { }
-		private void lstColourOptions_ItemCheck(object sender, ItemCheckEventArgs e) { }
-		private void lstColours_SelectedIndexChanged(object sender, EventArgs e) { }
-		private void btnTest_Click(object sender, EventArgs e) { }
-		private void txtProxyUrl_Validated(object sender, EventArgs e) { }
 		private void chkAlwaysRunStopwatch_CheckedChanged(object sender, EventArgs e) { }
 		private void chkRunAtStartUp_CheckedChanged(object sender, EventArgs e) { }
 		private void rdbAudioByVolume_CheckedChanged(object sender, EventArgs e) { }
 		private void rdbAudioByTime_CheckedChanged(object sender, EventArgs e) { }
 		private void chkEnableAudioTicker_CheckedChanged(object sender, EventArgs e) { }
+
+		// ---- END SKELETON: pages, navigation, validation (issue 3) ----
+
+		// ---- SKELETON: colours (issue 4) ----
+
+		private void onColourSelectionChanged(ColourItemObject item) { }
+		private void setUpColourLists(ColourScheme scheme) { }
+		private ColourScheme getSchemeFromSettings(AppSettings s) { return null; }
+		private void setColourScheme(ColourScheme scheme) { }
+		private void btnDelete_Click(object sender, EventArgs e) { }
+		private void lstColourOptions_SelectedIndexChanged(object sender, EventArgs e) { }
+		private void lstColourOptions_ItemCheck(object sender, ItemCheckEventArgs e) { }
+		private void lstColours_SelectedIndexChanged(object sender, EventArgs e) { }
+
+		// ---- END SKELETON: colours (issue 4) ----
+
+		// ---- SKELETON: backups, web server page, proxy clearing (issue 5) ----
+
+		private void refreshBackupGUI() { }
+		private void setServerFieldStatus(bool runServer) { }
+		private void refreshOpenBrowserLink() { }
+		private void btnClearHistory_Click(object sender, EventArgs e) { }
+		private void picBackupFolder_Click(object sender, EventArgs e) { }
 		private void rdbBackupManual_CheckedChanged(object sender, EventArgs e) { }
 		private void rdbBackupAuto_CheckedChanged(object sender, EventArgs e) { }
 		private void rdbBackupNone_CheckedChanged(object sender, EventArgs e) { }
@@ -663,5 +672,15 @@ namespace BitMeter2
 		private void lnkOpenBrowser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 		private void lnkServerLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 		private void chkRunServer_CheckedChanged(object sender, EventArgs e) { }
+
+		// ---- END SKELETON: backups, web server page, proxy clearing (issue 5) ----
+
+		// ---- SKELETON: proxy test (issue 9) ----
+
+		private void btnTest_Click(object sender, EventArgs e) { }
+		private void txtProxyUrl_Validated(object sender, EventArgs e) { }
+
+		// ---- END SKELETON: proxy test (issue 9) ----
+
 	}
 }
