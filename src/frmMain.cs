@@ -745,6 +745,15 @@ namespace BitMeter2
         }
 
         /// <summary>
+        /// Points the graph at the history's second buffers again, after the history has been read
+        /// anew from its file (a restore from the Settings screen).
+        /// </summary>
+        public void reloadHistory()
+        {
+            graph1.LoadBuffers(DataHistory.getHistory().DLSecondBuffer, DataHistory.getHistory().ULSecondBuffer);
+        }
+
+        /// <summary>
         /// Copies live window and adapter state back into the shared settings object. The caller is
         /// responsible for saving it.
         /// </summary>

@@ -612,29 +612,168 @@ namespace BitMeter2
     
 		// ---- SKELETON: pages, navigation, validation (issue 3) ----
 
-		private void showPanelAndSelectNode(int nodeIndex) { }
-		private bool doValidation() { return true; }
-		private void setStartupOptionEnabled(bool enabled) { }
-		private void updateProxyGUIFields() { }
-		private void chkUseProxy_CheckedChanged(object sender, EventArgs e) { }
-		private void chkSWShowTime_CheckedChanged(object sender, EventArgs e) { }
-		private void lnkGraphScale_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkOptions_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkInfoPane_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void tvwMain_AfterSelect(object sender, TreeViewEventArgs e) { }
-		private void tvwMain_BeforeSelect(object sender, TreeViewCancelEventArgs e) { }
-		private void chkShowIntervalBars_CheckedChanged(object sender, EventArgs e) { }
-		private void btnSWSelectNone_Click(object sender, EventArgs e) { }
-		private void btnSWSelectAll_Click(object sender, EventArgs e) { }
-		private void chkSWAlwaysRun_CheckedChanged(object sender, EventArgs e) { }
-		private void lnkAppearTrayIcon_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkAppearTrans_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnlAppearColours_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void chkAlwaysRunStopwatch_CheckedChanged(object sender, EventArgs e) { }
-		private void chkRunAtStartUp_CheckedChanged(object sender, EventArgs e) { }
-		private void rdbAudioByVolume_CheckedChanged(object sender, EventArgs e) { }
-		private void rdbAudioByTime_CheckedChanged(object sender, EventArgs e) { }
-		private void chkEnableAudioTicker_CheckedChanged(object sender, EventArgs e) { }
+		//------------------------------------------------
+		private void showPanelAndSelectNode( int nodeIndex ) {
+			// Selecting the node raises AfterSelect, which shows its panel; showPanel is called
+			// as well for the case where the node is already the selected one.
+			showPanel( panels[ nodeIndex ] );
+			tvwMain.SelectedNode = nodes[ nodeIndex ];
+		}
+
+		//------------------------------------------------
+		private bool doValidation() {
+			// Each check names the page of its field, which is shown after the message so the
+			// user lands on the field to correct.
+			if ( !isValidOnPage( txtMaxValue, SettingsNodes.GRAPH_SCALE ) || !isValidOnPage( txtSurgeMinimum, SettingsNodes.GRAPH_SCALE ) ) {
+				return false;
+			}
+			if ( chkShowIntervalBars.Checked && numIntervalBars.Value < AppSettings.MIN_GRAPH_DELIM_INTERVAL ) {
+				Helper.ShowErrMsg( GRAPH_INTEVAL_ERR );
+				showPanelAndSelectNode( (int) SettingsNodes.GRAPH_OPTIONS );
+				return false;
+			}
+			return isValidOnPage( txtServerPort, SettingsNodes.WEB_SERVER );
+		}
+
+		//------------------------------------------------
+		private bool isValidOnPage( TextBox txtBox, SettingsNodes page ) {
+			long amount = 0;
+			if ( Helper.IsValidField( txtBox, Helper.ValidationType.GREATER_THAN_ZERO, ref amount ) ) {
+				return true;
+			}
+			showPanelAndSelectNode( (int) page );
+			txtBox.Focus();
+			return false;
+		}
+
+		//------------------------------------------------
+		private void setStartupOptionEnabled( bool enabled ) {
+			rdbCurrUserStartup.Enabled = enabled;
+			rdbAllUsersStartup.Enabled = enabled;
+		}
+
+		//------------------------------------------------
+		private void updateProxyGUIFields() {
+			txtProxyUrl.Enabled  = chkUseProxy.Checked;
+			txtProxyUser.Enabled = chkUseProxy.Checked;
+			txtProxyPass.Enabled = chkUseProxy.Checked;
+		}
+
+		private void chkUseProxy_CheckedChanged( object sender, EventArgs e ) {
+			updateProxyGUIFields();
+		}
+
+		private void chkSWShowTime_CheckedChanged( object sender, EventArgs e ) {
+			// Milliseconds are part of the time display.
+			chkSWShowMillis.Enabled = chkSWShowTime.Checked;
+		}
+
+		private void lnkGraphScale_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			showPanelAndSelectNode( (int) SettingsNodes.GRAPH_SCALE );
+		}
+
+		private void lnkOptions_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			showPanelAndSelectNode( (int) SettingsNodes.GRAPH_OPTIONS );
+		}
+
+		private void lnkInfoPane_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			showPanelAndSelectNode( (int) SettingsNodes.GRAPH_INFOPANE );
+		}
+
+		private void tvwMain_AfterSelect( object sender, TreeViewEventArgs e ) {
+			try {
+				// Each node carries its panel in Tag (initNodes).
+				showPanel( (Panel) e.Node.Tag );
+			}
+			catch( Exception ex ) {
+				Helper.ShowErrMsg( ex );
+			}
+		}
+
+		private void tvwMain_BeforeSelect( object sender, TreeViewCancelEventArgs e ) {
+			// Every page may be left at any time: the fields are checked together on OK or Apply.
+		}
+
+		private void chkShowIntervalBars_CheckedChanged( object sender, EventArgs e ) {
+			numIntervalBars.Enabled = chkShowIntervalBars.Checked;
+		}
+
+		private void btnSWSelectNone_Click( object sender, EventArgs e ) {
+			setStopwatchFields( false );
+		}
+
+		private void btnSWSelectAll_Click( object sender, EventArgs e ) {
+			setStopwatchFields( true );
+		}
+
+		//------------------------------------------------
+		private void setStopwatchFields( bool show ) {
+			chkSWShowTime.Checked      = show;
+			chkSWShowMillis.Checked    = show;
+			chkSWShowDLTotal.Checked   = show;
+			chkSWShowULTotal.Checked   = show;
+			chkSWShowCombTotal.Checked = show;
+			chkSWShowDLAvg.Checked     = show;
+			chkSWShowULAvg.Checked     = show;
+			chkSWShowDLMax.Checked     = show;
+			chkSWShowDLMin.Checked     = show;
+			chkSWShowULMax.Checked     = show;
+			chkSWShowULMin.Checked     = show;
+		}
+
+		// The stopwatch page and the startup page each have an "always run" box for the same
+		// setting; each keeps the other equal (setting an equal value raises no second event).
+		private void chkSWAlwaysRun_CheckedChanged( object sender, EventArgs e ) {
+			chkAlwaysRunStopwatch.Checked = chkSWAlwaysRun.Checked;
+		}
+
+		private void chkAlwaysRunStopwatch_CheckedChanged( object sender, EventArgs e ) {
+			chkSWAlwaysRun.Checked = chkAlwaysRunStopwatch.Checked;
+		}
+
+		private void lnkAppearTrayIcon_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			showPanelAndSelectNode( (int) SettingsNodes.TRAY_ICON );
+		}
+
+		private void lnkAppearTrans_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			showPanelAndSelectNode( (int) SettingsNodes.APPEARANCE_TRANS );
+		}
+
+		private void lnlAppearColours_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			showPanelAndSelectNode( (int) SettingsNodes.APPEARANCE_COLOURS );
+		}
+
+		private void chkRunAtStartUp_CheckedChanged( object sender, EventArgs e ) {
+			setStartupOptionEnabled( chkRunAtStartUp.Checked );
+		}
+
+		// The three audio handlers pass the state the controls now ask for to
+		// applyAudioTickerStatusToGUI; its re-entry guard ignores the events it raises itself.
+		private void rdbAudioByVolume_CheckedChanged( object sender, EventArgs e ) {
+			if ( rdbAudioByVolume.Checked ) {
+				applyAudioTickerStatusToGUI( AppSettings.AudioTickerTypeEnum.Volume );
+			}
+		}
+
+		private void rdbAudioByTime_CheckedChanged( object sender, EventArgs e ) {
+			if ( rdbAudioByTime.Checked ) {
+				applyAudioTickerStatusToGUI( AppSettings.AudioTickerTypeEnum.Time );
+			}
+		}
+
+		private void chkEnableAudioTicker_CheckedChanged( object sender, EventArgs e ) {
+			// Switching the ticker on starts with notifications by time unless by volume was
+			// chosen.
+			if ( !chkEnableAudioTicker.Checked ) {
+				applyAudioTickerStatusToGUI( AppSettings.AudioTickerTypeEnum.None );
+			}
+			else if ( rdbAudioByVolume.Checked ) {
+				applyAudioTickerStatusToGUI( AppSettings.AudioTickerTypeEnum.Volume );
+			}
+			else {
+				applyAudioTickerStatusToGUI( AppSettings.AudioTickerTypeEnum.Time );
+			}
+		}
 
 		// ---- END SKELETON: pages, navigation, validation (issue 3) ----
 
@@ -653,25 +792,169 @@ namespace BitMeter2
 
 		// ---- SKELETON: backups, web server page, proxy clearing (issue 5) ----
 
-		private void refreshBackupGUI() { }
-		private void setServerFieldStatus(bool runServer) { }
-		private void refreshOpenBrowserLink() { }
-		private void btnClearHistory_Click(object sender, EventArgs e) { }
-		private void picBackupFolder_Click(object sender, EventArgs e) { }
-		private void rdbBackupManual_CheckedChanged(object sender, EventArgs e) { }
-		private void rdbBackupAuto_CheckedChanged(object sender, EventArgs e) { }
-		private void rdbBackupNone_CheckedChanged(object sender, EventArgs e) { }
-		private void lnkRestoreAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkBackupAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkAlertsRestore_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkAlertsBackup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkSettingsRestore_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkSettingsBackup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkHistoryRestore_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkHistoryBackup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkOpenBrowser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void lnkServerLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
-		private void chkRunServer_CheckedChanged(object sender, EventArgs e) { }
+		//------------------------------------------------
+		private void refreshBackupGUI() {
+			bool manual      = rdbBackupManual.Checked;
+			bool gotHistory  = Helper.gotBackups( Helper.DataFileFlags.History, manual );
+			bool gotSettings = Helper.gotBackups( Helper.DataFileFlags.Settings, manual );
+			bool gotAlerts   = Helper.gotBackups( Helper.DataFileFlags.Alerts, manual );
+
+			// Green where the backup file exists, red where it does not.
+			picGotHistory.BackColor  = gotHistory ? System.Drawing.Color.LimeGreen : System.Drawing.Color.Red;
+			picGotSettings.BackColor = gotSettings ? System.Drawing.Color.LimeGreen : System.Drawing.Color.Red;
+			picGotAlerts.BackColor   = gotAlerts ? System.Drawing.Color.LimeGreen : System.Drawing.Color.Red;
+
+			// Backing up by hand is offered for both kinds of backup. Restoring is offered for
+			// manual backups only: those are the copies AppSettings.getSettings(true) and
+			// Alert.getAlerts(true) read back, and an automatic backup is rewritten on every save.
+			bool canBackup = !rdbBackupNone.Checked;
+			lnkHistoryBackup.Enabled  = canBackup;
+			lnkSettingsBackup.Enabled = canBackup;
+			lnkAlertsBackup.Enabled   = canBackup;
+			lnkBackupAll.Enabled      = canBackup;
+
+			lnkHistoryRestore.Enabled  = manual && gotHistory;
+			lnkSettingsRestore.Enabled = manual && gotSettings;
+			lnkAlertsRestore.Enabled   = manual && gotAlerts;
+			lnkRestoreAll.Enabled      = manual && gotHistory && gotSettings && gotAlerts;
+
+			lblBackupFolder.Text = manual ? Helper.BackUpDirManual : Helper.BackUpDir;
+		}
+
+		//------------------------------------------------
+		private void backup( Helper.DataFileFlags files ) {
+			try {
+				Helper.doBackups( files, rdbBackupManual.Checked );
+				refreshBackupGUI();
+			}
+			catch( Exception ex ) {
+				Helper.ShowErrMsg( ex );
+			}
+		}
+
+		//------------------------------------------------
+		private void restore( Helper.DataFileFlags files ) {
+			try {
+				Helper.restoreBackups( files, true );
+				if ( ( files & Helper.DataFileFlags.Alerts ) != 0 ) {
+					Alert.getAlerts( true );
+				}
+				if ( ( files & Helper.DataFileFlags.History ) != 0 ) {
+					DataHistory.getHistory( true );
+					parentForm.reloadHistory();
+				}
+				if ( ( files & Helper.DataFileFlags.Settings ) != 0 ) {
+					AppSettings.getSettings( true );
+					parentForm.applySettings( true );
+					// Load reads every field again from the restored settings (wiring its
+					// handlers once more, which only repeats what they already do); the
+					// backups page stays in front.
+					frmSettings_Load( this, EventArgs.Empty );
+					showPanelAndSelectNode( (int) SettingsNodes.BACKUP );
+				}
+				refreshBackupGUI();
+			}
+			catch( Exception ex ) {
+				Helper.ShowErrMsg( ex );
+			}
+		}
+
+		//------------------------------------------------
+		private void setServerFieldStatus( bool runServer ) {
+			txtServerPort.Enabled      = runServer;
+			txtServerIPFilter.Enabled  = runServer;
+			chkServerLogging.Enabled   = runServer;
+			numWebGraphRefresh.Enabled = runServer;
+			numWebStatsRefresh.Enabled = runServer;
+			numWebTimeout.Enabled      = runServer;
+		}
+
+		//------------------------------------------------
+		private void refreshOpenBrowserLink() {
+			lnkOpenBrowser.Visible = WebServer.getServer().IsRunning;
+		}
+
+		private void btnClearHistory_Click( object sender, EventArgs e ) {
+			// Only the fields are emptied; the stored proxy details change on OK or Apply.
+			txtProxyUrl.Text  = "";
+			txtProxyUser.Text = "";
+			txtProxyPass.Text = "";
+		}
+
+		private void picBackupFolder_Click( object sender, EventArgs e ) {
+			try {
+				System.Diagnostics.Process.Start( lblBackupFolder.Text );
+			}
+			catch( Exception ex ) {
+				Helper.ShowErrMsg( ex );
+			}
+		}
+
+		private void rdbBackupManual_CheckedChanged( object sender, EventArgs e ) {
+			refreshBackupGUI();
+		}
+
+		private void rdbBackupAuto_CheckedChanged( object sender, EventArgs e ) {
+			refreshBackupGUI();
+		}
+
+		private void rdbBackupNone_CheckedChanged( object sender, EventArgs e ) {
+			refreshBackupGUI();
+		}
+
+		private void lnkRestoreAll_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			restore( Helper.DataFileFlags.History | Helper.DataFileFlags.Settings | Helper.DataFileFlags.Alerts );
+		}
+
+		private void lnkBackupAll_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			backup( Helper.DataFileFlags.History | Helper.DataFileFlags.Settings | Helper.DataFileFlags.Alerts );
+		}
+
+		private void lnkAlertsRestore_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			restore( Helper.DataFileFlags.Alerts );
+		}
+
+		private void lnkAlertsBackup_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			backup( Helper.DataFileFlags.Alerts );
+		}
+
+		private void lnkSettingsRestore_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			restore( Helper.DataFileFlags.Settings );
+		}
+
+		private void lnkSettingsBackup_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			backup( Helper.DataFileFlags.Settings );
+		}
+
+		private void lnkHistoryRestore_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			restore( Helper.DataFileFlags.History );
+		}
+
+		private void lnkHistoryBackup_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			backup( Helper.DataFileFlags.History );
+		}
+
+		private void lnkOpenBrowser_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			try {
+				System.Diagnostics.Process.Start( "http://localhost:" + WebServer.getServer().Port + "/" );
+			}
+			catch( Exception ex ) {
+				Helper.ShowErrMsg( ex );
+			}
+		}
+
+		private void lnkServerLog_LinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) {
+			try {
+				System.Diagnostics.Process.Start( Helper.WebServerLogFile );
+			}
+			catch( Exception ex ) {
+				Helper.ShowErrMsg( ex );
+			}
+		}
+
+		private void chkRunServer_CheckedChanged( object sender, EventArgs e ) {
+			setServerFieldStatus( chkRunServer.Checked );
+		}
 
 		// ---- END SKELETON: backups, web server page, proxy clearing (issue 5) ----
 
