@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Formatters.Soap;
 
 namespace BitMeter2
 {
@@ -78,7 +77,7 @@ namespace BitMeter2
 				if (File.Exists(filePath))
 				{
 					fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-					result = (DataHistory)new SoapFormatter().Deserialize(fileStream);
+					result = (DataHistory)serializer().ReadObject(fileStream);
 				}
 			}
 			catch (UnauthorizedAccessException)
@@ -100,6 +99,15 @@ namespace BitMeter2
 			return result;
 		}
 
+		/// <summary>
+		/// Written as XML through each DataBuffer's own GetObjectData, which stores its slots as a
+		/// long[].
+		/// </summary>
+		private static DataContractSerializer serializer()
+		{
+			return new DataContractSerializer(typeof(DataHistory), new Type[] { typeof(long[]) });
+		}
+
 		public static void SaveHistory()
 		{
 			DataHistory h = getHistory();
@@ -109,7 +117,7 @@ namespace BitMeter2
 				Helper.ensureFolderExistsForFile(Helper.HistoryFile);
 				using (Stream fileStream = new FileStream(Helper.HistoryFile, FileMode.Create, FileAccess.Write, FileShare.None))
 				{
-					new SoapFormatter().Serialize(fileStream, h);
+					serializer().WriteObject(fileStream, h);
 				}
 				shownWriteError = false;
 				if (AppSettings.getSettings().BackupType == AppSettings.BackupTypeOptions.Auto)

@@ -22,6 +22,8 @@ namespace BitMeter2.Tests
             Directory.CreateDirectory(dir);
             Helper.UserDataFileDir = dir;
             Helper.MachineDataFileDir = dir;
+            // The all-users startup folder that the shell32 stand-in answers.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_DIRS", dir);
             return dir;
         }
     }
