@@ -677,8 +677,54 @@ namespace BitMeter2
 
 		// ---- SKELETON: proxy test (issue 9) ----
 
-		private void btnTest_Click(object sender, EventArgs e) { }
-		private void txtProxyUrl_Validated(object sender, EventArgs e) { }
+		/// <summary>
+		/// Checks web access with the proxy fields as they stand on the page, through the version
+		/// check, and shows the outcome.
+		/// </summary>
+		private void btnTest_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				VersionChecker.checkForNewVersion(new VersionChecker.VersionInfo(proxyTestCallback), txtProxyUser.Text, txtProxyPass.Text, txtProxyUrl.Text, chkUseProxy.Checked);
+			}
+			catch (Exception ex)
+			{
+				Helper.ShowErrMsg(ex);
+			}
+		}
+
+		/// <summary>
+		/// Called on the checker's thread: hands the outcome to the form's thread.
+		/// </summary>
+		private void proxyTestCallback(bool gotVersion, VersionChecker.VersionQueryResults info)
+		{
+			try
+			{
+				BeginInvoke(new VersionChecker.VersionInfo(showProxyTestResult), new object[] { gotVersion, info });
+			}
+			catch (InvalidOperationException)
+			{
+				// the settings window was closed before the answer came
+			}
+		}
+
+		private void showProxyTestResult(bool gotVersion, VersionChecker.VersionQueryResults info)
+		{
+			string msg = gotVersion ? Helper.getString("frmSettings.proxytestok", info.version) : info.description;
+			MessageBox.Show(this, msg, Helper.getString("frmSettings.webproxy"), MessageBoxButtons.OK, gotVersion ? MessageBoxIcon.Information : MessageBoxIcon.Exclamation);
+		}
+
+		/// <summary>
+		/// The request needs a scheme before host:port, so "proxy:8080" becomes "http://proxy:8080".
+		/// </summary>
+		private void txtProxyUrl_Validated(object sender, EventArgs e)
+		{
+			string url = txtProxyUrl.Text.Trim();
+			if (url.Length > 0 && url.IndexOf("://") < 0)
+			{
+				txtProxyUrl.Text = "http://" + url;
+			}
+		}
 
 		// ---- END SKELETON: proxy test (issue 9) ----
 
