@@ -317,6 +317,125 @@ namespace BitMeter2 {
 			}
 		}
 		
+		private void setUpColourLists(ColourScheme scheme){
+			// The designer's placeholder texts are replaced by the entries; their order is the
+			// one the indices in this class and in getSchemeFromGUI use.
+			lstColours.Items.Clear();
+			lstColours.Items.Add(new ColourItemObject(COL_DL_NAME, COL_DL_DESC, AppSettings.getColFromString(scheme.dlColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_OL_NAME, COL_OL_DESC, AppSettings.getColFromString(scheme.olColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_UL_NAME, COL_UL_DESC, AppSettings.getColFromString(scheme.ulColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_BG_NAME, COL_BG_DESC, AppSettings.getColFromString(scheme.bgColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_MS_NAME, COL_MS_DESC, AppSettings.getColFromString(scheme.msColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_FD_NAME, COL_FD_DESC, AppSettings.getColFromString(scheme.fdColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_RF_NAME, COL_RF_DESC, AppSettings.getColFromString(scheme.rfColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_RB_NAME, COL_RB_DESC, AppSettings.getColFromString(scheme.rbColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_IB_NAME, COL_IB_DESC, AppSettings.getColFromString(scheme.ibColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WDLB_NAME, COL_WDLB_DESC, AppSettings.getColFromString(scheme.webDlBackColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WDLF_NAME, COL_WDLF_DESC, AppSettings.getColFromString(scheme.webDlBorderColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WOLB_NAME, COL_WOLB_DESC, AppSettings.getColFromString(scheme.webOlBackColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WOLF_NAME, COL_WOLF_DESC, AppSettings.getColFromString(scheme.webOlBorderColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WULB_NAME, COL_WULB_DESC, AppSettings.getColFromString(scheme.webUlBackColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WULF_NAME, COL_WULF_DESC, AppSettings.getColFromString(scheme.webUlBorderColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WMB_NAME, COL_WMB_DESC, AppSettings.getColFromString(scheme.webMainBackColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WMF_NAME, COL_WMF_DESC, AppSettings.getColFromString(scheme.webMainBorderColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WGB_NAME, COL_WGB_DESC, AppSettings.getColFromString(scheme.webGraphBackColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WGF_NAME, COL_WGF_DESC, AppSettings.getColFromString(scheme.webGraphBorderColour), null));
+			lstColours.Items.Add(new ColourItemObject(COL_WBK_NAME, COL_WBK_DESC, AppSettings.getColFromString(scheme.webBackColour), null));
+
+			// Added in the order of the COLOPT_*_INDX constants.
+			lstColourOptions.Items.Clear();
+			lstColourOptions.Items.Add(new ColourOptionObject(COLOPT_GB_NAME, COLOPT_GB_DESC, scheme.graphBorder), scheme.graphBorder);
+			lstColourOptions.Items.Add(new ColourOptionObject(COLOPT_RB_NAME, COLOPT_RB_DESC, scheme.readoutBorder), scheme.readoutBorder);
+			lstColourOptions.Items.Add(new ColourOptionObject(COLOPT_FB_NAME, COLOPT_FB_DESC, scheme.fadeBackground), scheme.fadeBackground);
+		}
+
+		private ColourScheme getSchemeFromSettings(AppSettings s){
+			// Unnamed, like getSchemeFromGUI(); the argument order is the ColourScheme constructor's.
+			return new ColourScheme("",
+				AppSettings.getColFromString(s.DLColour), AppSettings.getColFromString(s.ULColour), AppSettings.getColFromString(s.OLColour),
+				AppSettings.getColFromString(s.BGColour), AppSettings.getColFromString(s.MSColour), AppSettings.getColFromString(s.FDColour),
+				AppSettings.getColFromString(s.RFColour), AppSettings.getColFromString(s.RBColour), AppSettings.getColFromString(s.IBColour),
+				s.FadeBGColour, s.BorderOnReadout, s.BorderOnGraph,
+				AppSettings.getColFromString(s.WebDlBackColour), AppSettings.getColFromString(s.WebDlBorderColour),
+				AppSettings.getColFromString(s.WebOlBackColour), AppSettings.getColFromString(s.WebOlBorderColour),
+				AppSettings.getColFromString(s.WebUlBackColour), AppSettings.getColFromString(s.WebUlBorderColour),
+				AppSettings.getColFromString(s.WebMainBackColour), AppSettings.getColFromString(s.WebMainBorderColour),
+				AppSettings.getColFromString(s.WebGraphBackColour), AppSettings.getColFromString(s.WebGraphBorderColour),
+				AppSettings.getColFromString(s.WebBackColour));
+		}
+
+		private void setColourScheme(ColourScheme scheme){
+			// The given scheme becomes the one the page edits; the lists follow it from now on.
+			colourScheme = scheme;
+			colourScheme.Changed += new ColourScheme.OnChangedHandler(colourScheme_Changed);
+			colourScheme_Changed();
+		}
+
+		private void onColourSelectionChanged(ColourItemObject item){
+			lblSelectedColour.BackColor = item.Colour;
+			lblColourDescription.Text = item.Description;
+		}
+
+		private void lstColours_SelectedIndexChanged(object sender, EventArgs e) {
+			try {
+				if (lstColours.SelectedItem != null){
+					onColourSelectionChanged((ColourItemObject)lstColours.SelectedItem);
+				}
+			} catch (Exception ex) {
+				Helper.ShowErrMsg(ex);
+			}
+		}
+
+		private void lstColourOptions_SelectedIndexChanged(object sender, EventArgs e) {
+			try {
+				if (lstColourOptions.SelectedItem != null){
+					lblColourOptDescription.Text = ((ColourOptionObject)lstColourOptions.SelectedItem).Description;
+				}
+			} catch (Exception ex) {
+				Helper.ShowErrMsg(ex);
+			}
+		}
+
+		private void lstColourOptions_ItemCheck(object sender, ItemCheckEventArgs e) {
+			try {
+				bool flag = (e.NewValue == CheckState.Checked);
+				((ColourOptionObject)lstColourOptions.Items[e.Index]).Flag = flag;
+				// colourScheme_Changed sets the checks from the scheme, which raises this event
+				// again before the check changes; only a real change goes on to the scheme, or the
+				// two would call each other without end.
+				if (e.Index == COLOPT_GB_INDX && colourScheme.graphBorder != flag){
+					colourScheme.graphBorder = flag;
+				} else if (e.Index == COLOPT_RB_INDX && colourScheme.readoutBorder != flag){
+					colourScheme.readoutBorder = flag;
+				} else if (e.Index == COLOPT_FB_INDX && colourScheme.fadeBackground != flag){
+					colourScheme.fadeBackground = flag;
+				}
+			} catch (Exception ex) {
+				Helper.ShowErrMsg(ex);
+			}
+		}
+
+		private void btnDelete_Click(object sender, EventArgs e) {
+			try {
+				String schemeName = (String)cmbSchemes.SelectedItem;
+				// NO_SCHEME stands for the saved settings, not a saved scheme, so there is nothing
+				// to delete.
+				if (schemeName != null && schemeName != NO_SCHEME
+					&& MessageBox.Show(Helper.getString("frmSettings.confirmdelscheme", schemeName), Helper.getString("frmSettings.deletescheme"),
+						MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes){
+					ColourSchemes schemes = ColourSchemes.getSchemes();
+					schemes.DeleteScheme(schemeName);
+					schemes.saveSchemes();
+					populateSchemesCombo();
+					// The colours stay as they are; the combo shows NO_SCHEME unless another saved
+					// scheme matches them.
+					updateComboValue();
+				}
+			} catch (Exception ex) {
+				Helper.ShowErrMsg(ex);
+			}
+		}
+
 		private void btnReadoutTextColour_Click(object sender, EventArgs e) {
 			// Unlike the list editor, the dialog is not seeded with the current colour, so it
 			// opens on whatever colour it last held. Only the scheme is written here; the swatch

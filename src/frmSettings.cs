@@ -640,15 +640,6 @@ namespace BitMeter2
 
 		// ---- SKELETON: colours (issue 4) ----
 
-		private void onColourSelectionChanged(ColourItemObject item) { }
-		private void setUpColourLists(ColourScheme scheme) { }
-		private ColourScheme getSchemeFromSettings(AppSettings s) { return null; }
-		private void setColourScheme(ColourScheme scheme) { }
-		private void btnDelete_Click(object sender, EventArgs e) { }
-		private void lstColourOptions_SelectedIndexChanged(object sender, EventArgs e) { }
-		private void lstColourOptions_ItemCheck(object sender, ItemCheckEventArgs e) { }
-		private void lstColours_SelectedIndexChanged(object sender, EventArgs e) { }
-
 		// ---- END SKELETON: colours (issue 4) ----
 
 		// ---- SKELETON: backups, web server page, proxy clearing (issue 5) ----
