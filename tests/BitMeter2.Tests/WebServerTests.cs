@@ -32,10 +32,7 @@ namespace BitMeter2.Tests
             try
             {
                 form.Show();
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
+                int port = freePort();
                 settings.RunServer = true;
                 settings.ServerPort = port;
                 settings.ServerIPFilter = filter;
@@ -53,6 +50,15 @@ namespace BitMeter2.Tests
                 form.Dispose();
                 Helper.mainForm = oldMain;
             }
+        }
+
+        private static int freePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         // Sends one request over a plain socket and reads the whole answer ("" if the server
@@ -97,6 +103,8 @@ namespace BitMeter2.Tests
                 string page = body(get(port, "/"));
                 Assert.Contains("<title>" + Dns.GetHostName() + "</title>", page);
                 Assert.DoesNotContain("%", page);
+                Assert.Contains("href=\"bitmeter.css\"", page);
+                Assert.Contains("src=\"bitmeter.js\"", page);
                 string script = body(get(port, "/bitmeter.js"));
                 Assert.Contains("var maxValue = " + AppSettings.getSettings().MaxValue + ";", script);
                 Assert.DoesNotContain("%", body(get(port, "/bitmeter.css")));
@@ -115,21 +123,36 @@ namespace BitMeter2.Tests
                 Assert.Equal(3, stats.Split(new[] { "<td>" + Helper.getFriendlyAmount(3145728, 2) + "</td>" }, StringSplitOptions.None).Length - 1);
                 Assert.Equal(3, stats.Split(new[] { "<td>" + Helper.getFriendlyAmount(1536, 2) + "</td>" }, StringSplitOptions.None).Length - 1);
 
-                Assert.Contains("\"GET /getStats HTTP/1.0\" 200", File.ReadAllText(Helper.WebServerLogFile));
+                string log = File.ReadAllText(Helper.WebServerLogFile);
+                Assert.Contains("\"GET /getStats HTTP/1.0\" 200", log);
+                AppSettings.getSettings().ServerDoLogging = false;
+                form.applySettings(true);
+                body(get(port, "/getVersion"));
+                Assert.Equal(log, File.ReadAllText(Helper.WebServerLogFile));
             });
         }
 
         [Fact]
-        public void ServesOnlyClientsTheFilterAllows()
+        public void FilterPortAndStopTakeEffectWhileRunning()
         {
             withServer("10.0.0.1;192.168.*.*", false, (form, port) =>
             {
+                AppSettings settings = AppSettings.getSettings();
                 Assert.Equal("", get(port, "/"));
 
-                // Changing only the filter takes effect on the running server.
-                AppSettings.getSettings().ServerIPFilter = "10.0.0.1;127.*.*.*";
+                settings.ServerIPFilter = "10.0.0.1;127.*.*.*";
                 form.applySettings(true);
                 Assert.Contains("<title>", body(get(port, "/")));
+
+                int newPort = freePort();
+                settings.ServerPort = newPort;
+                form.applySettings(true);
+                Assert.Throws<SocketException>(() => get(port, "/"));
+                Assert.Contains("<title>", body(get(newPort, "/")));
+
+                settings.RunServer = false;
+                form.applySettings(true);
+                Assert.Throws<SocketException>(() => get(newPort, "/"));
             });
         }
 
