@@ -21,7 +21,8 @@ namespace BitMeter2.Tests
             AppSettings settings = AppSettings.getSettings();
             AppSettings.ReadOutUnitValues oldUnits = settings.ReadOutUnits;
             // the pane registers for the main window's heartbeat
-            if (oldMain == null) Helper.mainForm = new frmMain();
+            frmMain created = null;
+            if (oldMain == null) Helper.mainForm = created = new frmMain();
             settings.ReadOutUnits = AppSettings.ReadOutUnitValues.kb;
             try
             {
@@ -62,6 +63,7 @@ namespace BitMeter2.Tests
             {
                 settings.ReadOutUnits = oldUnits;
                 Helper.mainForm = oldMain;
+                if (created != null) created.Dispose();   // its timer would go on taking the adapters' counters
             }
         }
 
