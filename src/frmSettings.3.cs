@@ -655,8 +655,10 @@ namespace BitMeter2 {
 				parentForm.applySettings( true );
 				AppSettings.getSettings().saveSettings();
 
-				// The browser link depends on the server settings just saved.
+				// The browser link depends on the server settings just saved, and the backup
+				// pictures on the backup folder that applySettings may have renamed.
 				refreshOpenBrowserLink();
+				refreshBackupGUI();
 			}
 
 			return validated;
