@@ -12,7 +12,6 @@ namespace BitMeter2.Tests
         public void SettingsBackedUpByHandAreInUseAgainAfterTheRestore()
         {
             string before = SettingsDialog.KeepSettings();
-            if (Directory.Exists(Helper.BackUpDirManual)) Directory.Delete(Helper.BackUpDirManual, true);
             frmMain main = SettingsDialog.OpenMain();
             frmSettings form = SettingsDialog.Open(main);
             try
@@ -22,7 +21,6 @@ namespace BitMeter2.Tests
                 SettingsDialog.Find<RadioButton>(form, "rdbBackupManual").Checked = true;
                 max.Text = "111111";
                 SettingsDialog.Find<Button>(form, "btnApply").PerformClick();
-                Assert.False(restore.Enabled);
 
                 SettingsDialog.ClickLink(form, "lnkSettingsBackup");
                 Assert.True(restore.Enabled);

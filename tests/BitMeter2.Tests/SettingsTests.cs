@@ -107,8 +107,6 @@ namespace BitMeter2.Tests
         public void TheStartupShortcutIsKeptInTheChosenFolderOnly()
         {
             string before = SettingsDialog.KeepSettings();
-            string xdgDirs = Environment.GetEnvironmentVariable("XDG_CONFIG_DIRS");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_DIRS", TestEnv.DataDir);
             string allUsers = Helper.getStartUpFolderPath(true) + @"\Bitmeter2.lnk";
             string thisUser = Helper.getStartUpFolderPath(false) + @"\Bitmeter2.lnk";
             frmMain main = SettingsDialog.OpenMain();
@@ -142,7 +140,6 @@ namespace BitMeter2.Tests
                 main.Close();
                 File.Delete(thisUser);
                 File.Delete(allUsers);
-                Environment.SetEnvironmentVariable("XDG_CONFIG_DIRS", xdgDirs);
                 SettingsDialog.PutBack(before);
             }
         }
