@@ -27,7 +27,7 @@ namespace BitMeter2
 
 		public long Speed
 		{
-			get { return rdbDownload.Checked ? highestDL : ( rdbUpload.Checked ? highestUL : currentSpeed ); }
+			get { return rdbDownload.Checked ? highestDL : (rdbUpload.Checked ? highestUL : currentSpeed); }
 		}
 
 		public frmConnSpeedHelp()
