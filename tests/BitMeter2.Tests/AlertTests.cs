@@ -1,0 +1,178 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BitMeter2;
+using Xunit;
+
+namespace BitMeter2.Tests
+{
+    public class AlertTests
+    {
+        private const long MB = 1024 * 1024;
+
+        static AlertTests()
+        {
+            Assert.NotNull(TestEnv.DataDir);
+        }
+
+        private static Control Find(Control parent, string name)
+        {
+            return parent.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Control parent, string name)
+        {
+            ((Button)Find(parent, name)).PerformClick();
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>The text scrolling on the main window's graph.</summary>
+        private static string GraphMessage(frmMain main)
+        {
+            return (string)Field(Field(Find(main, "graph1"), "msgData"), "message");
+        }
+
+        private static void WriteNetDev(string path, long dl, long ul)
+        {
+            File.WriteAllText(path, "Inter-|Receive|Transmit\n face |bytes packets|bytes packets\ntestnet0: "
+                + dl + " 1 0 0 0 0 0 0 " + ul + " 1 0 0 0 0 0 0\n");
+        }
+
+        [Fact]
+        public void VolumeAlertMadeInTheAlertsWindowTriggersOnTheTickAndIsCancelled()
+        {
+            string netDev = Path.Combine(TestEnv.DataDir, "alerts_net_dev"), soundLog = Path.Combine(TestEnv.DataDir, "winmm.log");
+            string oldNetDev = Environment.GetEnvironmentVariable("BITMETER_PROC_NET_DEV"), oldSoundLog = Environment.GetEnvironmentVariable("WINMM_STUB_LOG");
+            WriteNetDev(netDev, 0, 0);
+            Environment.SetEnvironmentVariable("BITMETER_PROC_NET_DEV", netDev);
+            Environment.SetEnvironmentVariable("WINMM_STUB_LOG", soundLog);
+            frmMain main = new frmMain();
+            Helper.mainForm = main;
+            VolumeAlert alert = null;
+            try
+            {
+                main.Show();
+                frmAlerts alertsForm = new frmAlerts();
+                alertsForm.Show();
+                EventHandler fillEditor = delegate
+                {
+                    frmAlertEdit editor = Application.OpenForms.OfType<frmAlertEdit>().FirstOrDefault();
+                    if (editor == null || !editor.Visible) return;
+                    Find(editor, "txtAmount").Text = "1";
+                    ((ComboBox)Find(editor, "cmbAmountUnit")).SelectedIndex = 2;
+                    Click(editor, "btnOK");
+                };
+                Application.Idle += fillEditor;
+                Click(alertsForm, "btnNewVolume");
+                Application.Idle -= fillEditor;
+                alertsForm.Close();
+                alert = (VolumeAlert)Alert.getAlerts()[Alert.getAlerts().Count - 1];
+                Assert.Equal(MB, alert.TargetVolume);
+                Assert.Equal(Alert.AlertStatus.Enabled, alert.Status);
+
+                WriteNetDev(netDev, 2 * MB, 0);
+                DateTime deadline = DateTime.Now.AddSeconds(10);
+                while (DateTime.Now < deadline && (GraphMessage(main) == null || !GraphMessage(main).Contains(alert.TriggeredMsg)))
+                {
+                    Application.DoEvents();
+                }
+                Assert.Contains(alert.TriggeredMsg, GraphMessage(main));
+                Assert.True(main.AlertActive);
+                Assert.Equal(Alert.AlertStatus.Triggered, alert.Status);
+                Assert.Contains("PlaySound: memory WAV", File.ReadAllText(soundLog));
+
+                ((MenuItem)Field(main, "mniCancelAlert")).PerformClick();
+                Assert.False(main.AlertActive);
+                Assert.Null(GraphMessage(main));
+            }
+            finally
+            {
+                Alert.getAlerts().Remove(alert);
+                main.Close();
+                Helper.mainForm = null;
+                Environment.SetEnvironmentVariable("BITMETER_PROC_NET_DEV", oldNetDev);
+                Environment.SetEnvironmentVariable("WINMM_STUB_LOG", oldSoundLog);
+            }
+        }
+
+        private static void SetIspData(bool active, bool dlOnly, int percentage)
+        {
+            frmISPData form = new frmISPData();
+            form.Show();
+            try
+            {
+                ((CheckBox)Find(form, "chkActive")).Checked = active;
+                ((NumericUpDown)Find(form, "numLimit")).Value = 2;
+                ((CheckBox)Find(form, "chkDLOnly")).Checked = dlOnly;
+                ((CheckBox)Find(form, "chkAlert")).Checked = true;
+                ((NumericUpDown)Find(form, "numPercentage")).Value = percentage;
+                Click(form, "btnOK");
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void IspLimitKeepsTheOneIspAlertInStepAndSwitchingItOffRemovesIt()
+        {
+            AppSettings settings = AppSettings.getSettings();
+            IspRestrictData saved = new IspRestrictData(settings.IspRestriction);
+            try
+            {
+                SetIspData(true, false, 50);
+                ISPAlert alert = Alert.getISPAlert();
+                Assert.Equal(Helper.BYTES_PER_GIGABYTE, alert.TargetVolume);
+                Assert.Equal(Alert.AlertDirection.Both, alert.Direction);
+                Assert.Equal(Alert.AlertStatus.Enabled, alert.Status);
+
+                SetIspData(true, true, 75);
+                Assert.Same(alert, Alert.getISPAlert());
+                Assert.Single(Alert.getAlerts().OfType<ISPAlert>());
+                Assert.Equal(3 * Helper.BYTES_PER_GIGABYTE / 2, alert.TargetVolume);
+                Assert.Equal(Alert.AlertDirection.DL, alert.Direction);
+                Assert.Equal(75, settings.IspRestriction.AlertPercentage);
+
+                SetIspData(false, true, 75);
+                Assert.Null(Alert.getISPAlert());
+            }
+            finally
+            {
+                Alert.getAlerts().Remove(Alert.getISPAlert());
+                settings.IspRestriction = saved;
+            }
+        }
+
+        [Fact]
+        public void EditorShowsWhyItCannotSave()
+        {
+            VolumeAlert alert = new VolumeAlert();
+            frmAlertEdit editor = new frmAlertEdit(alert);
+            editor.Show();
+            try
+            {
+                Find(editor, "txtAmount").Text = "-5";
+                Click(editor, "btnOK");
+                Assert.Equal("Invalid volume: " + (-5 * Helper.BYTES_PER_GIGABYTE), Find(editor, "lblError").Text);
+                Assert.Same(alert, editor.EditedAlert);
+                Assert.NotEqual(DialogResult.OK, editor.DialogResult);
+
+                ((CheckBox)Find(editor, "chkShowMessage")).Checked = false;
+                ((CheckBox)Find(editor, "chkPlaySound")).Checked = false;
+                Assert.False(Find(editor, "btnOK").Enabled);
+                Assert.Equal(Helper.getString("alnp.select"), Find(editor, "lblError").Text);
+            }
+            finally
+            {
+                editor.Close();
+            }
+        }
+    }
+}
