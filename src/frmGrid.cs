@@ -158,7 +158,7 @@ namespace BitMeter2
 			grid.Columns[0].DefaultCellStyle.Format = periodFormat;
 			grid.Columns[1].HeaderText = Helper.getString("main.download");
 			grid.Columns[2].HeaderText = Helper.getString("main.upload");
-			grid.Columns[3].HeaderText = Helper.getString("frmGrid.total");
+			grid.Columns[3].HeaderText = Helper.getString("main.combinedtotal");
 			for (int i = 1; i < 4; i++)
 			{
 				grid.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
