@@ -38,19 +38,11 @@ namespace BitMeter2.Tests
             return (string)Field(Field(Find(main, "graph1"), "msgData"), "message");
         }
 
-        private static void WriteNetDev(string path, long dl, long ul)
-        {
-            File.WriteAllText(path, "Inter-|Receive|Transmit\n face |bytes packets|bytes packets\ntestnet0: "
-                + dl + " 1 0 0 0 0 0 0 " + ul + " 1 0 0 0 0 0 0\n");
-        }
-
         [Fact]
         public void VolumeAlertMadeInTheAlertsWindowTriggersOnTheTickAndIsCancelled()
         {
-            string netDev = Path.Combine(TestEnv.DataDir, "alerts_net_dev"), soundLog = Path.Combine(TestEnv.DataDir, "winmm.log");
-            string oldNetDev = Environment.GetEnvironmentVariable("BITMETER_PROC_NET_DEV"), oldSoundLog = Environment.GetEnvironmentVariable("WINMM_STUB_LOG");
-            WriteNetDev(netDev, 0, 0);
-            Environment.SetEnvironmentVariable("BITMETER_PROC_NET_DEV", netDev);
+            string soundLog = Path.Combine(TestEnv.DataDir, "winmm.log"), oldSoundLog = Environment.GetEnvironmentVariable("WINMM_STUB_LOG");
+            NetworkAdaptersTests.WriteCounters(0, 0, 0, 0);
             Environment.SetEnvironmentVariable("WINMM_STUB_LOG", soundLog);
             frmMain main = new frmMain();
             Helper.mainForm = main;
@@ -76,7 +68,7 @@ namespace BitMeter2.Tests
                 Assert.Equal(MB, alert.TargetVolume);
                 Assert.Equal(Alert.AlertStatus.Enabled, alert.Status);
 
-                WriteNetDev(netDev, 2 * MB, 0);
+                NetworkAdaptersTests.WriteCounters(0, 0, 2 * MB, 0);
                 DateTime deadline = DateTime.Now.AddSeconds(10);
                 while (DateTime.Now < deadline && (GraphMessage(main) == null || !GraphMessage(main).Contains(alert.TriggeredMsg)))
                 {
@@ -87,8 +79,10 @@ namespace BitMeter2.Tests
                 Assert.Equal(Alert.AlertStatus.Triggered, alert.Status);
                 Assert.Contains("PlaySound: memory WAV", File.ReadAllText(soundLog));
 
-                ((MenuItem)Field(main, "mniCancelAlert")).PerformClick();
-                Assert.False(main.AlertActive);
+                MenuItem cancelAlert = (MenuItem)Field(main, "mniCancelAlert");
+                Assert.True(cancelAlert.Enabled);
+                cancelAlert.PerformClick();
+                Assert.False(main.AlertActive || cancelAlert.Enabled);
                 Assert.Null(GraphMessage(main));
             }
             finally
@@ -96,7 +90,6 @@ namespace BitMeter2.Tests
                 Alert.getAlerts().Remove(alert);
                 main.Close();
                 Helper.mainForm = null;
-                Environment.SetEnvironmentVariable("BITMETER_PROC_NET_DEV", oldNetDev);
                 Environment.SetEnvironmentVariable("WINMM_STUB_LOG", oldSoundLog);
             }
         }
