@@ -83,9 +83,9 @@ namespace BitMeter2
 			//
 			// tabHours, tabDays, tabMonths
 			//
-			initTab(this.tabHours, "tabHours", this.gridHours, "gridHours");
-			initTab(this.tabDays, "tabDays", this.gridDays, "gridDays");
-			initTab(this.tabMonths, "tabMonths", this.gridMonths, "gridMonths");
+			initTab(this.tabHours, "tabHours", this.gridHours, "gridHours", "ddd dd/MM/yyyy HH:mm");
+			initTab(this.tabDays, "tabDays", this.gridDays, "gridDays", "ddd dd/MM/yyyy");
+			initTab(this.tabMonths, "tabMonths", this.gridMonths, "gridMonths", "MMMM yyyy");
 			//
 			// btnOK
 			//
@@ -114,11 +114,28 @@ namespace BitMeter2
 			this.ResumeLayout(false);
 		}
 
-		private void initTab(TabPage tab, string tabName, DataGridView grid, string gridName)
+		/// <summary>
+		/// The grid's columns show the table's columns of the same names.
+		/// </summary>
+		private void initTab(TabPage tab, string tabName, DataGridView grid, string gridName, string periodFormat)
 		{
+			string[] columns = { "Period", "Download", "Upload", "Total" };
+			string[] headers = { Helper.getString("frmGrid.period"), Helper.getString("main.download"), Helper.getString("main.upload"), Helper.getString("main.combinedtotal") };
+			for (int i = 0; i < columns.Length; i++)
+			{
+				DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
+				column.DataPropertyName = column.Name = columns[i];
+				column.HeaderText = headers[i];
+				column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+				grid.Columns.Add(column);
+			}
+			grid.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+			grid.Columns[0].DefaultCellStyle.Format = periodFormat;
+			grid.Columns[0].FillWeight = 200;
+			grid.AutoGenerateColumns = false;
 			grid.AllowUserToAddRows = false;
 			grid.AllowUserToDeleteRows = false;
-			grid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+			grid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 			grid.Dock = System.Windows.Forms.DockStyle.Fill;
 			grid.Name = gridName;
 			grid.ReadOnly = true;
@@ -141,27 +158,13 @@ namespace BitMeter2
 		{
 			try
 			{
-				bindGrid(gridHours, "Hours", "ddd dd/MM/yyyy HH:mm");
-				bindGrid(gridDays, "Days", "ddd dd/MM/yyyy");
-				bindGrid(gridMonths, "Months", "MMMM yyyy");
+				gridHours.DataSource = data.Tables["Hours"];
+				gridDays.DataSource = data.Tables["Days"];
+				gridMonths.DataSource = data.Tables["Months"];
 			}
 			catch (Exception ex)
 			{
 				Helper.ShowErrMsg(ex);
-			}
-		}
-
-		private void bindGrid(DataGridView grid, string tableName, string periodFormat)
-		{
-			grid.DataSource = data.Tables[tableName];
-			grid.Columns[0].HeaderText = Helper.getString("frmGrid.period");
-			grid.Columns[0].DefaultCellStyle.Format = periodFormat;
-			grid.Columns[1].HeaderText = Helper.getString("main.download");
-			grid.Columns[2].HeaderText = Helper.getString("main.upload");
-			grid.Columns[3].HeaderText = Helper.getString("main.combinedtotal");
-			for (int i = 1; i < 4; i++)
-			{
-				grid.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 			}
 		}
 
