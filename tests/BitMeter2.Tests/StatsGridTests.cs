@@ -50,13 +50,19 @@ namespace BitMeter2.Tests
 
             frmStats stats = new frmStats();
             stats.Show();
-            string tabShown = null, totalShown = null;
+            string tabShown = null, periodShown = null, totalShown = null, hourShown = null;
             EventHandler onIdle = delegate
             {
                 frmGrid grid = Application.OpenForms.OfType<frmGrid>().FirstOrDefault();
                 if (grid == null || !grid.Visible) return;
-                tabShown = ((TabControl)grid.Controls.Find("tabGrid", true)[0]).SelectedTab.Name;
-                totalShown = (string)((DataGridView)grid.Controls.Find("gridDays", true)[0]).Rows[1].Cells[3].FormattedValue;
+                TabControl tabs = (TabControl)grid.Controls.Find("tabGrid", true)[0];
+                tabShown = tabs.SelectedTab.Name;
+                DataGridViewRow row = ((DataGridView)grid.Controls.Find("gridDays", true)[0]).Rows[1];
+                periodShown = (string)row.Cells[0].FormattedValue;
+                totalShown = (string)row.Cells[3].FormattedValue;
+                tabs.SelectedIndex = 0;
+                Application.DoEvents();
+                hourShown = (string)((DataGridView)grid.Controls.Find("gridHours", true)[0]).Rows[0].Cells[0].FormattedValue;
                 grid.Close();
             };
             Application.Idle += onIdle;
@@ -70,7 +76,9 @@ namespace BitMeter2.Tests
                 stats.Close();
             }
             Assert.Equal("tabDays", tabShown);
+            Assert.Equal(day.AddDays(-1).ToString("ddd dd/MM/yyyy"), periodShown);
             Assert.Equal(Helper.getFriendlyAmount(330, 2), totalShown);
+            Assert.Equal(day.AddHours(1).ToString("ddd dd/MM/yyyy HH:mm"), hourShown);
         }
 
         [Fact]
