@@ -99,7 +99,7 @@ namespace BitMeter2
 			initButton(this.btnEnable, "btnEnable", 4, new System.EventHandler(this.btnEnable_Click));
 			initButton(this.btnReset, "btnReset", 5, new System.EventHandler(this.btnReset_Click));
 			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.btnOK.Location = new System.Drawing.Point(536, 214);
+			this.btnOK.Location = new System.Drawing.Point(552, 214);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(88, 26);
 			this.btnOK.TabIndex = 7;
@@ -109,7 +109,7 @@ namespace BitMeter2
 			//
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnOK;
-			this.ClientSize = new System.Drawing.Size(632, 248);
+			this.ClientSize = new System.Drawing.Size(648, 248);
 			this.Controls.Add(this.lvwAlerts);
 			this.Controls.Add(this.btnOK);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -124,7 +124,7 @@ namespace BitMeter2
 		{
 			button.Location = new System.Drawing.Point(512, 8 + row * 32);
 			button.Name = name;
-			button.Size = new System.Drawing.Size(112, 26);
+			button.Size = new System.Drawing.Size(128, 26);
 			button.TabIndex = row + 1;
 			button.Click += click;
 			this.Controls.Add(button);
