@@ -610,8 +610,6 @@ namespace BitMeter2
 			base.Dispose( disposing );
 		}
     
-		// ---- SKELETON: pages, navigation, validation (issue 3) ----
-
 		//------------------------------------------------
 		private void showPanelAndSelectNode( int nodeIndex ) {
 			// Selecting the node raises AfterSelect, which shows its panel; showPanel is called
@@ -774,14 +772,6 @@ namespace BitMeter2
 				applyAudioTickerStatusToGUI( AppSettings.AudioTickerTypeEnum.Time );
 			}
 		}
-
-		// ---- END SKELETON: pages, navigation, validation (issue 3) ----
-
-		// ---- SKELETON: colours (issue 4) ----
-
-		// ---- END SKELETON: colours (issue 4) ----
-
-		// ---- SKELETON: backups, web server page, proxy clearing (issue 5) ----
 
 		//------------------------------------------------
 		private void refreshBackupGUI() {
@@ -947,10 +937,6 @@ namespace BitMeter2
 			setServerFieldStatus( chkRunServer.Checked );
 		}
 
-		// ---- END SKELETON: backups, web server page, proxy clearing (issue 5) ----
-
-		// ---- SKELETON: proxy test (issue 9) ----
-
 		/// <summary>
 		/// Checks web access with the proxy fields as they stand on the page, through the version
 		/// check, and shows the outcome.
@@ -999,8 +985,5 @@ namespace BitMeter2
 				txtProxyUrl.Text = "http://" + url;
 			}
 		}
-
-		// ---- END SKELETON: proxy test (issue 9) ----
-
 	}
 }
