@@ -117,6 +117,7 @@ namespace BitMeter2
 			this.ShowInTaskbar = false;
 			this.Text = "Alerts";
 			this.Load += new System.EventHandler(this.frmAlerts_Load);
+			this.Closed += new System.EventHandler(this.frmAlerts_Closed);
 			this.ResumeLayout(false);
 		}
 
@@ -140,6 +141,15 @@ namespace BitMeter2
 			{
 				Helper.ShowErrMsg(ex);
 			}
+		}
+
+		/// <summary>
+		/// The main window does not dispose this window, so its timer is stopped here: it would
+		/// go on refreshing rows for alerts that have since been deleted.
+		/// </summary>
+		private void frmAlerts_Closed(object sender, System.EventArgs e)
+		{
+			timerRefresh.Stop();
 		}
 
 		/// <summary>

@@ -84,6 +84,33 @@ namespace BitMeter2.Tests
                 cancelAlert.PerformClick();
                 Assert.False(main.AlertActive || cancelAlert.Enabled);
                 Assert.Null(GraphMessage(main));
+
+                // the alerts window, opened from the menu and closed, then opened again to delete
+                // the alert: no error follows on the next ticks
+                MenuItem alertsItem = (MenuItem)Field(main, "mniAlerts");
+                string error = null;
+                using (SettingsDialog.WhenShown<frmError>(form => { error = form.Controls.OfType<TextBox>().First().Text; form.Close(); }))
+                {
+                    using (SettingsDialog.WhenShown<frmAlerts>(form => form.Close()))
+                    {
+                        alertsItem.PerformClick();
+                    }
+                    using (SettingsDialog.WhenShown<frmAlerts>(form =>
+                    {
+                        ((ListView)Find(form, "lvwAlerts")).Items[Alert.getAlerts().IndexOf(alert)].Selected = true;
+                        Click(form, "btnDelete");
+                        form.Close();
+                    }))
+                    {
+                        alertsItem.PerformClick();
+                    }
+                    for (deadline = DateTime.Now.AddSeconds(2.5); DateTime.Now < deadline && error == null; )
+                    {
+                        Application.DoEvents();
+                    }
+                }
+                Assert.Null(error);
+                Assert.False(Alert.getAlerts().Contains(alert));
             }
             finally
             {
