@@ -156,6 +156,7 @@ namespace BitMeter2 {
 		 * This is where the magic happens - connect to the version check URL and compare versions
 		 */
 		public void ThreadStart() {
+			HttpWebResponse webres = null;
 			try {
 				HttpWebRequest webreq = (HttpWebRequest)System.Net.WebRequest.Create(AppSettings.VersionURL);
 				AppSettings settings = AppSettings.getSettings();
@@ -169,7 +170,7 @@ namespace BitMeter2 {
 					webreq.Proxy = proxy;
 				}
 
-				HttpWebResponse webres = (HttpWebResponse) webreq.GetResponse();
+				webres = (HttpWebResponse) webreq.GetResponse();
 				webreq.Timeout = 30;
 
 				Stream outStream = webres.GetResponseStream();
@@ -188,11 +189,16 @@ namespace BitMeter2 {
 						returnData.Append(buff);
 					}
 				} while (bytesRead > 0);
+				// give the connection back, or later checks wait for one
+				webres.Close();
 				// go tell the callback method what the version data is
 				if (versInfoCallback != null) {
 					versInfoCallback(true, processResults(returnData.ToString()));
 				}
 			} catch (Exception e) {
+				if (webres != null) {
+					webres.Close();
+				}
 				// call the UI callback with the exception message
 				if (versInfoCallback != null) {
 					// Any failure, including a bad proxy URL, is reported through the same

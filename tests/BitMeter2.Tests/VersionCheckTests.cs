@@ -21,19 +21,27 @@ namespace BitMeter2.Tests
             AppSettings settings = AppSettings.getSettings();
             string oldVersion = settings.LatestKnownVersion;
             string oldDescription = settings.LatestKnownVersionDescription;
+            TcpListener server = VersionServer.Program.Start(0, "99.0,Faster graphs");
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
             try
             {
-                using (frmCheckForNew form = Check("99.0,Faster graphs"))
+                // three checks in a row through the same proxy, more than it keeps connections for
+                for (int i = 0; i < 3; i++)
                 {
-                    string result = form.Controls["lblResult"].Text;
-                    Assert.Contains("99.0", result);
-                    Assert.Contains("Faster graphs", result);
-                    Assert.Contains(Helper.getString("frmCheckForNew.newer"), result);
-                    Assert.True(form.Controls["lnkDownload"].Visible);
-                    Assert.Equal("99.0", settings.LatestKnownVersion);
-                    Assert.Equal("Faster graphs", settings.LatestKnownVersionDescription);
+                    using (frmCheckForNew form = Check(port))
+                    {
+                        string result = form.Controls["lblResult"].Text;
+                        Assert.Contains("99.0", result);
+                        Assert.Contains("Faster graphs", result);
+                        Assert.Contains(Helper.getString("frmCheckForNew.newer"), result);
+                        Assert.True(form.Controls["lnkDownload"].Visible);
+                        Assert.Equal("99.0", settings.LatestKnownVersion);
+                        Assert.Equal("Faster graphs", settings.LatestKnownVersionDescription);
+                    }
                 }
-                using (frmCheckForNew form = Check("0.9"))
+                server.Stop();
+                server = VersionServer.Program.Start(0, "0.9");
+                using (frmCheckForNew form = Check(((IPEndPoint)server.LocalEndpoint).Port))
                 {
                     Assert.Contains(Helper.getString("frmCheckForNew.uptodate"), form.Controls["lblResult"].Text);
                     Assert.False(form.Controls["lnkDownload"].Visible);
@@ -41,6 +49,7 @@ namespace BitMeter2.Tests
             }
             finally
             {
+                server.Stop();
                 settings.LatestKnownVersion = oldVersion;
                 settings.LatestKnownVersionDescription = oldDescription;
             }
@@ -50,7 +59,10 @@ namespace BitMeter2.Tests
         public void CheckReportsAFailedConnection()
         {
             string oldVersion = AppSettings.getSettings().LatestKnownVersion;
-            using (frmCheckForNew form = Check(null))
+            TcpListener server = VersionServer.Program.Start(0, null);
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            server.Stop();
+            using (frmCheckForNew form = Check(port))
             {
                 Assert.StartsWith(Helper.getString("versioncheck.err") + "\r\n", form.Controls["lblResult"].Text);
                 Assert.False(form.Controls["lnkDownload"].Visible);
@@ -58,13 +70,10 @@ namespace BitMeter2.Tests
             }
         }
 
-        // Opens the window with the proxy set to the stand-in answering the given text, or to a
-        // closed port when there is none, and waits for the result.
-        private static frmCheckForNew Check(string answer)
+        // Opens the window with the proxy set to the stand-in's port (closed once it is stopped)
+        // and waits for the result.
+        private static frmCheckForNew Check(int port)
         {
-            TcpListener server = VersionServer.Program.Start(0, answer);
-            int port = ((IPEndPoint)server.LocalEndpoint).Port;
-            if (answer == null) server.Stop();
             AppSettings settings = AppSettings.getSettings();
             bool oldUseProxy = settings.UseWebProxy;
             string oldProxyUrl = settings.ProxyUrl;
@@ -87,7 +96,6 @@ namespace BitMeter2.Tests
             {
                 settings.UseWebProxy = oldUseProxy;
                 settings.ProxyUrl = oldProxyUrl;
-                server.Stop();
             }
         }
     }
