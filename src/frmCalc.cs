@@ -121,7 +121,7 @@ namespace BitMeter2
 			result.Name = name;
 			result.Font = new Font(page.Font, FontStyle.Bold);
 			result.Location = new Point(88, 68);
-			result.Size = new Size(198, 20);
+			result.Size = new Size(198, 31);
 			page.Controls.Add(caption);
 			page.Controls.Add(result);
 			return result;
