@@ -203,15 +203,15 @@ namespace BitMeter2
 				bufferPointer--;
 			}
 			
-			// index is always dependent on current.. move back MaxValueRange
-			long index = bufferPointer - MaxValueRange;
-			if( index < 0 ) {
-				index += bufferSize;
+			// the slot stepped back from leaves the range
+			long index = bufferPointer + 1;
+			if( index >= bufferSize ) {
+				index -= bufferSize;
 			}
 
-			// Stepping back reuses the slot bookkeeping of next. The slot it lands on is zeroed,
-			// so its earlier value is lost.
-			reCalcMax |= ( buffer[index] == maxValue && maxValue > 0);
+			// The slot it lands on is zeroed, so its earlier value is lost: either slot holding
+			// the peak forces a rescan.
+			reCalcMax |= (( buffer[index] == maxValue || buffer[bufferPointer] == maxValue ) && maxValue > 0);
 
 			// start from a clean slate
 			update( 0 );
@@ -287,10 +287,10 @@ namespace BitMeter2
 		//--------------------------------------------------
 		public void WindOn(long count, long amount ) {
 			
-			// A count larger than the buffer is limited to size steps.
+			// A count larger than the buffer is limited to size steps, in its own direction.
 			if( Math.Abs( count ) > size ) {
 				// short circuit
-				WindOn(size, amount );
+				WindOn(Math.Sign( count ) * size, amount );
 				return;
 			}
 			

@@ -48,6 +48,22 @@ namespace BitMeter2.Tests
         }
 
         [Fact]
+        public void SteppingBackDropsTheDepartingPeakAndWindingBackPastTheBufferClearsIt()
+        {
+            DataBuffer buffer = new DataBuffer(5);
+            buffer.MaxValueRange = 3;
+            buffer.add(1);
+            buffer.add(2);
+            buffer.update(9);
+            buffer.previous();
+            Assert.Equal(1, buffer.MaxValue);
+
+            buffer.WindOn(-7, 50);
+            Assert.Equal(0, buffer.MaxValue);
+            Assert.Equal(0, buffer.getTotalForSpan(4));
+        }
+
+        [Fact]
         public void SavedHistoryIsReadBackWithItsCounters()
         {
             DataHistory h = FedHistory();
