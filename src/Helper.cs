@@ -841,7 +841,11 @@ namespace BitMeter2
             MemoryStream memStream = new MemoryStream(cipherTextBytes);
             CryptoStream cryptoStream = new CryptoStream(memStream, decryptor, CryptoStreamMode.Read);
             byte[] plainTextBytes = new byte[cipherTextBytes.Length];
-            int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+            int decryptedByteCount = 0, bytesRead;
+            while ((bytesRead = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+            {
+                decryptedByteCount += bytesRead;
+            }
             memStream.Close();
             cryptoStream.Close();
             string plainText = Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
