@@ -15,8 +15,10 @@ namespace BitMeter2
 {
     public class Helper
     {
-        [DllImport("WinMM.dll")]
-        public static extern bool PlaySound(byte[] wfname, int fuSound);
+        public static bool PlaySound(byte[] wfname, int fuSound)
+        {
+            return PlaySound(wfname, IntPtr.Zero, fuSound);
+        }
         [DllImport("Winmm.dll")]
         static extern bool PlaySound(byte[] data, IntPtr hMod, int dwFlags);
         public static int SND_ASYNC = 0x0001; // play asynchronously
@@ -60,6 +62,7 @@ namespace BitMeter2
         public static frmMain mainForm;
 
         private static ResourceManager resourceManager;
+        private static GCHandle playingSound;
         private static string appVersion;
 
         private static readonly string PASS_PHRASE = "PASS_PHRASE_PLACEHOLDER"; // can be any string
@@ -388,6 +391,10 @@ namespace BitMeter2
 
             string assemblyName = Assembly.GetExecutingAssembly().GetName().Name.ToString();
             byte[] sound = (byte[])getResourceManager().GetObject(resName);
+            // the asynchronous player goes on reading the sound after the call returns, so it is
+            // pinned until the next sound replaces it
+            GCHandle previousSound = playingSound;
+            playingSound = GCHandle.Alloc(sound, GCHandleType.Pinned);
             if (loop)
             {
                 PlaySound(sound, IntPtr.Zero, Helper.SND_ASYNC | Helper.SND_MEMORY | Helper.SND_LOOP | Helper.SND_NOWAIT);
@@ -396,6 +403,7 @@ namespace BitMeter2
             {
                 PlaySound(sound, IntPtr.Zero, Helper.SND_ASYNC | Helper.SND_MEMORY);
             }
+            if (previousSound.IsAllocated) previousSound.Free();
         }
 
         public static void PlaySoundFromFile(string fileName, bool loop)
@@ -403,7 +411,7 @@ namespace BitMeter2
             if (File.Exists(fileName))
             {
                 byte[] bFileName = new byte[256];
-                bFileName = Encoding.ASCII.GetBytes(fileName);
+                bFileName = Encoding.Default.GetBytes(fileName + "\0");
                 if (loop)
                 {
                     PlaySound(bFileName, SND_ASYNC | SND_LOOP | SND_NOWAIT);

@@ -102,6 +102,7 @@ namespace BitMeter2 {
 					// Old slots have a different length or count from the new interval, so partial
 					// data is discarded.
 					this.dataHistory.Clear();
+					this.totalInHistory = 0;
 					this.totalThisPeriod = 0;
 				}
 

@@ -111,46 +111,24 @@ int SetWindowLong(void *hWnd, int nIndex, int dwNewLong)
 #define SND_MEMORY 0x0004
 #define PATH_CHARS 260
 
-/*
- * Bound from two C# declarations:
- *   PlaySound(byte[] wfname, int fuSound)              - flags in the 2nd argument
- *   PlaySound(byte[] data, IntPtr hMod, int dwFlags)   - flags in the 3rd argument
- * In the 2-argument form the 3rd argument is whatever was left in its register, so it is
- * only looked at when the 2nd argument is a NULL hMod.
- */
-int PlaySound(const unsigned char *data, intptr_t hmod_or_flags, int dwFlags)
+/* PlaySound(pszSound, hmod, fdwSound): a NUL-terminated file name, or a WAV image in memory
+ * with SND_MEMORY, or NULL to stop. */
+int PlaySound(const unsigned char *data, intptr_t hmod, int dwFlags)
 {
     char line[PATH_CHARS + 64];
     const char *log_name;
-    int flags2 = (int)hmod_or_flags;
+    (void)hmod;
 
     if (data == NULL) {
         snprintf(line, sizeof line, "PlaySound: stop");
-    } else if (hmod_or_flags == 0 && (dwFlags & SND_MEMORY) && memcmp(data, "RIFF", 4) == 0) {
+    } else if ((dwFlags & SND_MEMORY) && memcmp(data, "RIFF", 4) == 0) {
         uint32_t riff_size = (uint32_t)data[4] | (uint32_t)data[5] << 8
                            | (uint32_t)data[6] << 16 | (uint32_t)data[7] << 24;
         snprintf(line, sizeof line, "PlaySound: memory WAV, %lu bytes, flags 0x%x",
                  (unsigned long)riff_size + 8, (unsigned)dwFlags);
     } else {
-        /* The C# side does not NUL-terminate the name: take printable ASCII only, and if
-         * that run names no file, drop trailing characters until it does. */
-        char name[PATH_CHARS + 1], probe[PATH_CHARS + 1];
-        struct stat st;
-        int n = 0, k;
-        while (n < PATH_CHARS && data[n] >= 0x20 && data[n] < 0x7f) {
-            name[n] = (char)data[n];
-            n++;
-        }
-        name[n] = '\0';
-        for (k = n; k > 0; k--) {
-            memcpy(probe, name, (size_t)k);
-            probe[k] = '\0';
-            if (stat(probe, &st) == 0 && S_ISREG(st.st_mode)) {
-                name[k] = '\0';
-                break;
-            }
-        }
-        snprintf(line, sizeof line, "PlaySound: file %s, flags 0x%x", name, (unsigned)flags2);
+        snprintf(line, sizeof line, "PlaySound: file %.*s, flags 0x%x", PATH_CHARS,
+                 (const char *)data, (unsigned)dwFlags);
     }
 
     fprintf(stderr, "%s\n", line);

@@ -121,6 +121,35 @@ namespace BitMeter2.Tests
             }
         }
 
+        [Fact]
+        public void SpeedAlertCountsFromItsNewIntervalAndPlaysItsSoundFile()
+        {
+            string soundFile = Path.Combine(TestEnv.DataDir, "alarm \u00e9.wav"), soundLog = Path.Combine(TestEnv.DataDir, "winmm-speed.log");
+            string oldSoundLog = Environment.GetEnvironmentVariable("WINMM_STUB_LOG");
+            File.WriteAllBytes(soundFile, new byte[0]);
+            Environment.SetEnvironmentVariable("WINMM_STUB_LOG", soundLog);
+            frmMain main = new frmMain();
+            Helper.mainForm = main;
+            try
+            {
+                SpeedAlert alert = new SpeedAlert(Alert.AlertDirection.DL, soundFile, false, SpeedAlert.SpeedAlertType.MoreThan, 1000, 10);
+                alert.Enable();
+                alert.NewData(900, 0);
+                alert.Interval = 5;
+                alert.NewData(200, 0);
+                Assert.Equal(Alert.AlertStatus.Enabled, alert.Status);
+                alert.NewData(900, 0);
+                Assert.Equal(Alert.AlertStatus.Triggered, alert.Status);
+                Assert.Contains("PlaySound: file " + soundFile + ", flags 0x1\n", File.ReadAllText(soundLog));
+            }
+            finally
+            {
+                main.Dispose();
+                Helper.mainForm = null;
+                Environment.SetEnvironmentVariable("WINMM_STUB_LOG", oldSoundLog);
+            }
+        }
+
         private static void SetIspData(bool active, bool dlOnly, int percentage)
         {
             frmISPData form = new frmISPData();
