@@ -512,15 +512,16 @@ namespace NetAdapters {
 
 			res = GetIfTable(ifTable.ByteArray, ref size, false);
 
-			// Zero is success. Only then are rows deserialized and adapterCount updated.
+			// Zero is success. Only then are rows deserialized; adapterCount follows every read.
 			if (res == 0) {
 				ifTable.Deserialize();
 				this.adapterCount = ifTable.Table.Length;
 				return ifTable;
 			} else {
 				Helper.logErrorDetails("Unable to retrieve IFTABLE - return code was " + res, false);
-				// On failure an empty default table is returned and the error is logged, so
-				// callers never receive null.
+				// On failure an empty default table is returned, counted as no adapters, and the
+				// error is logged, so callers never receive null.
+				this.adapterCount = 0;
 				return new MIB_IFTABLE();
 			}
 		}
@@ -532,7 +533,7 @@ namespace NetAdapters {
 		private IList getAdapterRows() {
 			ArrayList adapterRows = new ArrayList();
 			MIB_IFTABLE rowTable = getIFTable();
-			// Bounded by adapterCount, which getIFTable sets on success.
+			// Bounded by adapterCount, which getIFTable sets for the table it returns.
 			for (int i = 0; i < this.adapterCount; i++) {
 				MIB_IFROW row = rowTable.Table[i];
 				// add this to the result list
