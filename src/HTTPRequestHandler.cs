@@ -21,6 +21,7 @@ namespace BitMeter2 {
 		private static readonly string HTTP_RESP_BAD_METHOD = "405 Method Not Allowed"+HTTP_EOL+"Allow: GET";
 		private static readonly string HTTP_RESP_NOT_FOUND = "404 Not Found";
 		private static readonly string HTTP_CONTENT_TYPE = "Content-Type: text/html;";
+		private static readonly string HTTP_CONTENT_TYPE_CSS = "Content-Type: text/css;";
 		private static readonly string HTTP_NO_CACHE = "Cache-Control: max-age=1, must-revalidate";
 		
 		/// <summary>
@@ -119,6 +120,7 @@ namespace BitMeter2 {
 		private string handleGet(string request) {
 			// Work out which resource was requested
 			string response=null;
+			string contentType = HTTP_CONTENT_TYPE;
 
 			// Split based on the paramaters
 			string[] urlAndParams = request.Split(new char[] { '?' }, 2);
@@ -129,7 +131,7 @@ namespace BitMeter2 {
 			switch (url) {
 				case "/" : response = getMainHTML();break;
 				case "/bitmeter.js" : response = getJavascript();break;
-				case "/bitmeter.css" : response = getCSS();break;
+				case "/bitmeter.css" : response = getCSS(); contentType = HTTP_CONTENT_TYPE_CSS; break;
 				case "/getData" : response = getData(parameters);break;
 				case "/getVersion" : response = Helper.getAppVersion();break;
 				case "/getStats" : response = DataHistory.getHistory().createSummaryText();break;
@@ -137,7 +139,7 @@ namespace BitMeter2 {
 			
 			// No response means a 404
 			if (response != null)
-				response = addHeaders(HTTP_VERSION+" "+HTTP_RESP_OK)+response;
+				response = addHeaders(HTTP_VERSION+" "+HTTP_RESP_OK, contentType)+response;
 			else
 				response = getNotFoundError();
 			
@@ -221,21 +223,21 @@ namespace BitMeter2 {
 		}
 
 		private string getBadRequestError() {
-			return addHeaders(HTTP_VERSION+" "+HTTP_RESP_BAD_REQ);
+			return addHeaders(HTTP_VERSION+" "+HTTP_RESP_BAD_REQ, HTTP_CONTENT_TYPE);
 		}
 
 		private string getNotFoundError() {
-			return addHeaders(HTTP_VERSION+" "+HTTP_RESP_NOT_FOUND);
+			return addHeaders(HTTP_VERSION+" "+HTTP_RESP_NOT_FOUND, HTTP_CONTENT_TYPE);
 		}
 
 		private string getBadMethodError() {
-			return addHeaders(HTTP_VERSION+' '+HTTP_RESP_BAD_METHOD);
+			return addHeaders(HTTP_VERSION+' '+HTTP_RESP_BAD_METHOD, HTTP_CONTENT_TYPE);
 		}
 
-		private string addHeaders(string response) {
+		private string addHeaders(string response, string contentType) {
 			// Example of output: "HTTP/1.0 200
 			// OK\r\nCache-Control...\r\nContent-Type...\r\nServer...\r\n\r\n".
-			return response+HTTP_EOL+HTTP_NO_CACHE+HTTP_EOL+HTTP_CONTENT_TYPE+HTTP_EOL+HTTP_SERVER+HTTP_EOL+HTTP_EOL;
+			return response+HTTP_EOL+HTTP_NO_CACHE+HTTP_EOL+contentType+HTTP_EOL+HTTP_SERVER+HTTP_EOL+HTTP_EOL;
 		}
 		
 		/// <summary>

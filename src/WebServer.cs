@@ -98,12 +98,13 @@ namespace BitMeter2
 					IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Any, port);
 					mainListenerSocket.Bind(localEndPoint);
 					mainListenerSocket.Listen(BackLogSize);
-					mainListenerSocket.BeginAccept(new AsyncCallback(onClientConnect), null);
+					mainListenerSocket.BeginAccept(new AsyncCallback(onClientConnect), mainListenerSocket);
 					listening = true;
 				}
 				catch (Exception e) {
-					// On failure the user sees a warning and listening stays false, so Listen can
-					// be called again, for example after changing Port.
+					// On failure the new socket is closed, the user sees a warning and listening
+					// stays false, so Listen can be called again, for example after changing Port.
+					if (mainListenerSocket != null) mainListenerSocket.Close();
 					String msg = Helper.getString("webserver.cantstart", port) + "\r\n" + Helper.getString("webserver.checkport") + "\r\n" + 
                         Helper.getString("webserver.origerror", e.Message);
 					MessageBox.Show(msg, Helper.getString("webserver.websrverror"), 
@@ -123,12 +124,14 @@ namespace BitMeter2
 				try {
 
 					// close all active worker sockets
-					foreach (Socket s in activeWorkerSockets) {
-						try {
-							s.Shutdown(SocketShutdown.Both);
-							s.Close();
+					lock (activeWorkerSockets) {
+						foreach (Socket s in activeWorkerSockets) {
+							try {
+								s.Shutdown(SocketShutdown.Both);
+								s.Close();
+							}
+							catch {}
 						}
-						catch {}
 					}
 					if (mainListenerSocket.Connected) mainListenerSocket.Shutdown(SocketShutdown.Both);
 					mainListenerSocket.Close();
@@ -145,22 +148,27 @@ namespace BitMeter2
 					// complete the connection
 					Socket workerSocket = mainListenerSocket.EndAccept(result);
 					IPEndPoint remoteEndpoint = (IPEndPoint)workerSocket.RemoteEndPoint;
-					activeWorkerSockets.Add(workerSocket);
+					lock (activeWorkerSockets) activeWorkerSockets.Add(workerSocket);
 
 					if (remoteEndpointOk(remoteEndpoint)) {
 						waitForData(workerSocket);
 					}
 					else {
 						// this client isn't allowed - close the connection
+						lock (activeWorkerSockets) activeWorkerSockets.Remove(workerSocket);
 						workerSocket.Shutdown(SocketShutdown.Both);
 						workerSocket.Close();
 					}
-	
-					// reset the listner
-					mainListenerSocket.BeginAccept(new AsyncCallback(onClientConnect), null);
 				}
 			}
 			catch {}
+			finally {
+				// reset the listner, also when this client failed (but not for a listener since replaced)
+				try {
+					if (!shuttingDown && result.AsyncState == mainListenerSocket) mainListenerSocket.BeginAccept(new AsyncCallback(onClientConnect), mainListenerSocket);
+				}
+				catch {}
+			}
 		}
 
 		// Tests whether a connected endpoint is in the list of allowed clients
@@ -225,8 +233,10 @@ namespace BitMeter2
 			finally {
 				// remove from active list - we are finished with this socket
 				if (mySocket != null) {
-					// Runs even when handling throws, so finished sockets always leave the list.
-					activeWorkerSockets.Remove(mySocket.workerSocket);
+					// Runs even when handling throws, so finished sockets are always closed and
+					// leave the list.
+					mySocket.workerSocket.Close();
+					lock (activeWorkerSockets) activeWorkerSockets.Remove(mySocket.workerSocket);
 				}
 			}
 

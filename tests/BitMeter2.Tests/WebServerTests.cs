@@ -68,6 +68,7 @@ namespace BitMeter2.Tests
             using (TcpClient client = new TcpClient())
             {
                 client.Connect(IPAddress.Loopback, port);
+                client.ReceiveTimeout = 10000;
                 NetworkStream stream = client.GetStream();
                 byte[] request = Encoding.ASCII.GetBytes("GET " + path + " HTTP/1.0\r\n\r\n");
                 stream.Write(request, 0, request.Length);
@@ -107,7 +108,9 @@ namespace BitMeter2.Tests
                 Assert.Contains("src=\"bitmeter.js\"", page);
                 string script = body(get(port, "/bitmeter.js"));
                 Assert.Contains("var maxValue = " + AppSettings.getSettings().MaxValue + ";", script);
-                Assert.DoesNotContain("%", body(get(port, "/bitmeter.css")));
+                string css = get(port, "/bitmeter.css");
+                Assert.Contains("\r\nContent-Type: text/css;\r\n", css);
+                Assert.DoesNotContain("%", body(css));
 
                 // 200 seconds from timestamp 0, the newest last; then only those since the
                 // timestamp the server gave.
@@ -139,6 +142,15 @@ namespace BitMeter2.Tests
             {
                 AppSettings settings = AppSettings.getSettings();
                 Assert.Equal("", get(port, "/"));
+                // refused clients that reset their connection at once leave the server accepting
+                for (int i = 0; i < 3; i++)
+                {
+                    using (TcpClient client = new TcpClient())
+                    {
+                        client.LingerState = new LingerOption(true, 0);
+                        client.Connect(IPAddress.Loopback, port);
+                    }
+                }
 
                 settings.ServerIPFilter = "10.0.0.1;127.*.*.*";
                 form.applySettings(true);
