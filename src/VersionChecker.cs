@@ -148,8 +148,10 @@ namespace BitMeter2 {
 		 * @param latestVersion (string) the version to check against the running app's version
 		 */
 		public static bool isNewerVersion(string latestVersion) {
-			// An ordinal-free string CompareTo, not a numeric comparison of version parts.
-			return (latestVersion.CompareTo(Helper.getAppVersion()) > 0);
+			// Compared part by part as numbers, so 1.10 is newer than 1.9; a version that is not
+			// numbers is not newer.
+			Version latest;
+			return Version.TryParse(latestVersion, out latest) && latest > new Version(Helper.getAppVersion());
 		}
 
 		/**
@@ -166,12 +168,13 @@ namespace BitMeter2 {
 					// Credentials and proxy are applied only when UseProxy is set; otherwise the
 					// request uses the default settings.
 					proxy.Address = new System.Uri(this.ProxyUrl);
-					webreq.Credentials = new System.Net.NetworkCredential(this.UserName, this.Password);
+					proxy.Credentials = new System.Net.NetworkCredential(this.UserName, this.Password);
 					webreq.Proxy = proxy;
 				}
 
+				// 30 seconds, set before the request so that it applies to it
+				webreq.Timeout = 30 * 1000;
 				webres = (HttpWebResponse) webreq.GetResponse();
-				webreq.Timeout = 30;
 
 				Stream outStream = webres.GetResponseStream();
 				string buff = null;
