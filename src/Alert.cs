@@ -184,9 +184,9 @@ namespace BitMeter2 {
       try {
         Helper.ensureFolderExistsForFile(Helper.AlertsFile);
         IFormatter formatter = new BinaryFormatter();
-        Stream outputStream = new FileStream(Helper.AlertsFile, FileMode.Create, FileAccess.Write, FileShare.None);
-        formatter.Serialize(outputStream, alerts);
-        outputStream.Close();
+        using (Stream outputStream = new FileStream(Helper.AlertsFile, FileMode.Create, FileAccess.Write, FileShare.None)) {
+          formatter.Serialize(outputStream, alerts);
+        }
         shownSaveAlertsErrMsg = false;
         if (AppSettings.getSettings().BackupType == AppSettings.BackupTypeOptions.Auto)
           Helper.doBackups(Helper.DataFileFlags.Alerts);

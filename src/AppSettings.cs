@@ -158,11 +158,9 @@ namespace BitMeter2 {
                 XmlSerializer serializer = new XmlSerializer(typeof(AppSettings));
                 // FileMode.Create truncates an existing file, so a failure during Serialize can
                 // leave a partial file; getSettings then falls back to the backup copy.
-                Stream fileStream = new FileStream(Helper.SettingsFile, FileMode.Create);
-                serializer.Serialize(fileStream, this);
-                // The stream is only closed on the success path; if Serialize throws, the handle
-                // stays open until it is collected.
-                fileStream.Close();
+                using (Stream fileStream = new FileStream(Helper.SettingsFile, FileMode.Create)) {
+                    serializer.Serialize(fileStream, this);
+                }
 
                 //so that the next time we try, if the file is locked we will show again
                 shownWriteError = false;
