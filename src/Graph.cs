@@ -507,10 +507,16 @@ namespace BitMeter2
 					// A full redraw rebuilds the graph and keeps a graph-only copy; later calls
 					// with false clone that copy so the ticker and stopwatch can be redrawn each
 					// timer tick without rescanning the buffers.
+					Bitmap oldBmp = offScreenBmp, oldBmpGraphOnly = offScreenBmpGraphOnly;
 					graphImage = offScreenBmp = new Bitmap(this.Width, this.Height);
 					g = generateGraphicsObject(offScreenBmp);
 
 					offScreenBmpGraphOnly = (Bitmap) offScreenBmp.Clone();
+					if (oldBmp != null)
+					{
+						oldBmp.Dispose();
+						oldBmpGraphOnly.Dispose();
+					}
 					graphHasChanged = false;
 				}
 				else
@@ -534,6 +540,10 @@ namespace BitMeter2
 			}
 
 			ReloadCurrentGraph(graphImage);
+			if (graphImage != offScreenBmp)
+			{
+				graphImage.Dispose();
+			}
 			picGraph.Invalidate();
 		}
 		
@@ -572,6 +582,10 @@ namespace BitMeter2
 			{
 				// Cleared on every full redraw so the gradient is rebuilt for the current bitmap
 				// size.
+				if (brush != null)
+				{
+					brush.Dispose();
+				}
 				brush = null;
 				if (FadeBackColor)
 				{
@@ -1051,7 +1065,12 @@ namespace BitMeter2
 			if (currentGraphImage == null || imageResized)
 			{
 				imageResized = false;
+				Image oldImage = picGraph.Image;
 				picGraph.Image = currentGraphImage = new Bitmap(picGraph.Width, picGraph.Height);
+				if (oldImage != null)
+				{
+					oldImage.Dispose();
+				}
 			}
 
 			return currentGraphImage;
