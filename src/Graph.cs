@@ -981,7 +981,9 @@ namespace BitMeter2
 			MsgData msgData = new MsgData();
 
 			if (msg.Length > 0) {
-				SizeF size = Graphics.FromImage(picGraph.Image).MeasureString(msg, msgFont);
+				Graphics g = Graphics.FromImage(picGraph.Image);
+				SizeF size = g.MeasureString(msg, msgFont);
+				g.Dispose();
 
 				msgData.message = msg;
 				msgData.font = msgFont;
@@ -1056,7 +1058,9 @@ namespace BitMeter2
 		{
 			if (bitmap != null)
 			{
-				Graphics.FromImage(getGraphImage()).DrawImage(bitmap, 0, 0);
+				Graphics g = Graphics.FromImage(getGraphImage());
+				g.DrawImage(bitmap, 0, 0);
+				g.Dispose();
 			}
 		}
 
