@@ -1483,6 +1483,7 @@ namespace BitMeter2
 			{
 				currentInfoPane.Close();
 				currentInfoPane = null;
+				Helper.mainForm.HeartBeat -= new frmMain.HeartBeatHandler(heartBeat);
 			}
 		}
 

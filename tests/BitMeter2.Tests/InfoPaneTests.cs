@@ -67,6 +67,34 @@ namespace BitMeter2.Tests
             }
         }
 
+        [Fact]
+        public void PaneShownAgainHasOneHeartbeatHandler()
+        {
+            frmMain oldMain = Helper.mainForm;
+            frmMain created = null;
+            if (oldMain == null) Helper.mainForm = created = new frmMain();
+            try
+            {
+                Graph graph = new Graph();
+                graph.ShowInfoPane = true;
+                graph.LoadBuffers(new DataBuffer(100), new DataBuffer(100));
+                Control picGraph = graph.Controls["picGraph"];
+                FieldInfo heartBeat = typeof(frmMain).GetField("HeartBeat", BindingFlags.NonPublic | BindingFlags.Instance);
+                for (int i = 0; i < 3; i++)
+                {
+                    Raise(picGraph, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 150, 20, 0));
+                    int handlers = ((Delegate)heartBeat.GetValue(Helper.mainForm)).GetInvocationList().Count(d => d.Target == graph);
+                    Raise(picGraph, "OnMouseLeave", EventArgs.Empty);
+                    Assert.Equal(1, handlers);
+                }
+            }
+            finally
+            {
+                Helper.mainForm = oldMain;
+                if (created != null) created.Dispose();
+            }
+        }
+
         // the date and span of the bar that many bars back
         private static string BarTime(int bar, int secondsPerBar)
         {
