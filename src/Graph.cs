@@ -1118,9 +1118,10 @@ namespace BitMeter2
 
 				// reposition delimiters - if we advance, we also want the delimiters to advance with us
 				if (currentDelimiterOffset <= 0) {
-					// Offset wraps from 0 to DelimiterInterval - 1, shifting the divider lines one
-					// slot per advance so they scroll with the data.
-					currentDelimiterOffset = DelimiterInterval - 1;
+					// Offset wraps from 0 to one less than the slot interval of the lines (as in
+					// generateGraphicsObject), shifting the divider lines one slot per advance so
+					// they scroll with the data.
+					currentDelimiterOffset = Math.Max(DelimiterInterval / ScrollInterval, AppSettings.MIN_GRAPH_DELIM_INTERVAL) - 1;
 				}
 				else {
 					currentDelimiterOffset--;
