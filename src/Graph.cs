@@ -835,7 +835,7 @@ namespace BitMeter2
 						((seconds < 10) ? "0" : "") + seconds);
 					
 					if (doMillis) {
-						sb.Append(":" + ((millis < 10) ? "0" : "") + millis);
+						sb.Append(":" + ((millis < 100) ? "0" : "") + ((millis < 10) ? "0" : "") + millis);
 					}
 					
 					sb.Append("\n");
