@@ -25,6 +25,8 @@ namespace BitMeter2
         public static extern int SetWindowRgn(int hwnd,int hRgn,bool bRedraw);
         [DllImport("gdi32")]
         public static extern int CombineRgn(int hDestRgn,int hSrcRgn1,int hSrcRgn2,int nCombineMode);
+        [DllImport("gdi32")]
+        public static extern bool DeleteObject(int hObject);
 
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HTCAPTION = 0x2;
@@ -1331,7 +1333,7 @@ namespace BitMeter2
         /// </summary>
         private void Glassify()
         {
-            CreateRectRgn(0, 0, this.Width, this.Height);
+            int hWindow = CreateRectRgn(0, 0, this.Width, this.Height);
             int hReadout = CreateRectRgn(this.lblStats.Left, this.lblStats.Top, this.lblStats.Left + this.lblStats.Width, this.lblStats.Top + this.lblStats.Height);
             int hGraph = CreateRectRgn(this.graph1.Left, this.graph1.Top, this.graph1.Left + this.graph1.Width, this.graph1.Top + this.graph1.Height);
             int hRegionCombined = CreateRectRgn(0, 0, 0, 0);
@@ -1341,6 +1343,10 @@ namespace BitMeter2
             CombineRgn(hRegionCombined, hRegionCombined, hRegionVisibleElements, 2);
             // Once SetWindowRgn has been given the region, the system owns it.
             SetWindowRgn((int)this.Handle, hRegionCombined, true);
+            DeleteObject(hWindow);
+            DeleteObject(hReadout);
+            DeleteObject(hGraph);
+            DeleteObject(hRegionVisibleElements);
         }
 
         private void adjustGraphSize()

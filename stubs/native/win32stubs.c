@@ -3,7 +3,7 @@
  * so the program runs under Mono on Linux (mapped with <dllmap> to libwin32stubs.so).
  *
  * - Window calls (SendMessage, ReleaseCapture, SetWindowPos, SetForegroundWindow,
- *   CreateRectRgn, CombineRgn, SetWindowRgn) have no effect.
+ *   CreateRectRgn, CombineRgn, SetWindowRgn, DeleteObject) have no effect.
  * - GetWindowLong/SetWindowLong keep values in a small table.
  * - PlaySound plays nothing; it reports what it was asked to play on stderr and, if
  *   WINMM_STUB_LOG names a file, appends the same line there.
@@ -62,6 +62,12 @@ int CombineRgn(int hDestRgn, int hSrcRgn1, int hSrcRgn2, int nCombineMode)
 int SetWindowRgn(int hwnd, int hRgn, int bRedraw)
 {
     (void)hwnd; (void)hRgn; (void)bRedraw;
+    return 1;
+}
+
+int DeleteObject(int hObject)
+{
+    (void)hObject;
     return 1;
 }
 
