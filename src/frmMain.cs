@@ -1570,9 +1570,9 @@ namespace BitMeter2
         }
 
         /// <summary>
-        /// Fades a form's opacity in 25 steps on a thread-pool timer. For example, 1000 ms / 25
-        /// gives a 40 ms period. Only one fade runs at a time: starting a new one stops the
-        /// previous one.
+        /// Fades a form's opacity in 25 steps on a Windows Forms timer, so on the form's thread. For
+        /// example, 1000 ms / 25 gives a 40 ms period. Only one fade runs at a time: starting a new
+        /// one stops the previous one.
         /// </summary>
         class FadeManager
         {
@@ -1583,7 +1583,7 @@ namespace BitMeter2
             static FadeManager fadeManager;
 
 
-            System.Threading.Timer timer;
+            System.Windows.Forms.Timer timer;
             bool isRunning;
             int callCounter;
             double currentOpacity;
@@ -1607,7 +1607,10 @@ namespace BitMeter2
                 {
                     if (!IsRunning)
                     {
-                        timer = new System.Threading.Timer(new System.Threading.TimerCallback(TimerCall), null, 0, timeToDoFade / NUM_OF_STEPS);
+                        timer = new System.Windows.Forms.Timer();
+                        timer.Interval = timeToDoFade / NUM_OF_STEPS;
+                        timer.Tick += new EventHandler(TimerCall);
+                        timer.Start();
                         callCounter = 0;
                         isRunning = true;
                     }
@@ -1627,7 +1630,7 @@ namespace BitMeter2
                 }
             }
 
-            private void TimerCall(object state)
+            private void TimerCall(object sender, EventArgs e)
             {
                 lock (this)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -51,6 +52,32 @@ namespace BitMeter2.Tests
                 Assert.Equal(123456, graph.MaxValue);
                 Assert.Equal(lines, graph.DoLines);
                 Assert.Equal(30, graph.DelimiterInterval);
+            }
+            finally
+            {
+                form.Close();
+                main.Close();
+                SettingsDialog.PutBack(before);
+            }
+        }
+
+        [Fact]
+        public void ANewTransparencyFadesInOnTheWindowsThread()
+        {
+            string before = SettingsDialog.KeepSettings();
+            frmMain main = SettingsDialog.OpenMain();
+            frmSettings form = SettingsDialog.Open(main);
+            try
+            {
+                ComboBox box = SettingsDialog.Find<ComboBox>(form, "cmbTransparency");
+                box.SelectedIndex = box.SelectedIndex == 3 ? 4 : 3;
+                double from = main.Opacity, to = Helper.TransToOpacity((string)box.SelectedItem);
+                SettingsDialog.Find<Button>(form, "btnOK").PerformClick();
+                System.Threading.Thread.Sleep(1500);     // longer than the fade, but its steps wait for this thread
+                Assert.Equal(from, main.Opacity);
+                Stopwatch wait = Stopwatch.StartNew();
+                while (main.Opacity != to && wait.ElapsedMilliseconds < 5000) Application.DoEvents();
+                Assert.Equal(to, main.Opacity);
             }
             finally
             {
