@@ -30,6 +30,7 @@ namespace BitMeter2
 				offsetY = LINE_HEIGHT + LINE_VPADDING;
 				grfx.DrawString(label.Description, Font, textBrush, offsetX, offsetY);
 			}
+			grfx.Dispose();
 		}
 	}
 }

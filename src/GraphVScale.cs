@@ -45,6 +45,7 @@ namespace BitMeter2
 
 				}
 			}
+			grfx.Dispose();
 		}
 	}
 }
