@@ -65,8 +65,12 @@ namespace BitMeter2
 		/// </summary>
 		protected Image getImage()
 		{
-			Image temp;
+			Image temp, old = picDisplay.Image;
 			picDisplay.Image = temp = new Bitmap(picDisplay.Width, picDisplay.Height);
+			if (old != null)
+			{
+				old.Dispose();
+			}
 			return temp;
 		}
 
@@ -87,7 +91,11 @@ namespace BitMeter2
 			get { return foreColor; }
 			set { 
 				foreColor = value;
-				pen = new Pen(new SolidBrush(foreColor), 1);
+				if (pen != null)
+				{
+					pen.Dispose();
+				}
+				pen = new Pen(foreColor, 1);
 				ReDraw();
 			}
 		}
@@ -98,7 +106,11 @@ namespace BitMeter2
 			set
 			{
 				// Draws sample text straight onto the picture box before storing the font.
-				picDisplay.CreateGraphics().DrawString("Testing...", value, new SolidBrush(ForeColor), 10, 0);
+				Graphics g = picDisplay.CreateGraphics();
+				Brush sampleBrush = new SolidBrush(ForeColor);
+				g.DrawString("Testing...", value, sampleBrush, 10, 0);
+				sampleBrush.Dispose();
+				g.Dispose();
 				font = value;
 			}
 		}
@@ -114,6 +126,8 @@ namespace BitMeter2
 				{
 					components.Dispose();
 				}
+				pen.Dispose();
+				textBrush.Dispose();
 			}
 			base.Dispose( disposing );
 		}
