@@ -716,6 +716,7 @@ namespace BitMeter2 {
 				if ( helpDlg.ShowDialog() == DialogResult.OK && helpDlg.Speed > 0 ) {
 					txtMaxValue.Text = helpDlg.Speed.ToString();
 				}
+				helpDlg.Dispose();
 			}
 			catch( Exception ex ) {
 				Helper.ShowErrMsg( ex );
@@ -758,6 +759,7 @@ namespace BitMeter2 {
 						populateSchemesCombo();
 						cmbSchemes.SelectedText = schemeName;
 					}
+					frm.Dispose();
 
 					// reset text
 					updateComboValue();
