@@ -851,6 +851,7 @@ namespace BitMeter2
 			// Shown as a modal dialog, so this form's timer ticks are handled only after it
 			// closes.
 			gridForm.ShowDialog();
+			gridForm.Dispose();
 		}
 
 		//========================================================================
