@@ -272,6 +272,7 @@ namespace BitMeter2 {
         rdbPlayCustomSound.Enabled = false;
         rdbPlayResSound.Enabled = false;
         txtFileName.Enabled = false;
+        btnAlert.Enabled = false;
         cmbAlert.Enabled = false;
       }
       btnTest.Enabled = IsValid;
