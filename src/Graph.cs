@@ -554,7 +554,9 @@ namespace BitMeter2
 				SizeF size = g.MeasureString(SURGE_MSG, surgeMessageFont);
 				msgWidth = (long) size.Width;
 				msgHeight = (long) g.MeasureString(SURGE_MSG, surgeMessageFont).Height;
-				g.DrawString(SURGE_MSG, surgeMessageFont, new SolidBrush(MessageColor), (this.Width - msgWidth) / 2, (this.Height - msgHeight) / 2);
+				SolidBrush textBrush = new SolidBrush(MessageColor);
+				g.DrawString(SURGE_MSG, surgeMessageFont, textBrush, (this.Width - msgWidth) / 2, (this.Height - msgHeight) / 2);
+				textBrush.Dispose();
 			}
 		}
 
@@ -563,7 +565,9 @@ namespace BitMeter2
 			{
 				String msg = Helper.convertAmountToUserUnits((long) DisplayMaxValue).ToString("0.0") + " " + Helper.getUserUnits();
 				long msgWidth = (long) g.MeasureString(msg, maxValueFont).Width;
-				g.DrawString(msg, maxValueFont, new SolidBrush(MessageColor), this.Width - msgWidth - STOPWATCH_TEXT_INDENT, STOPWATCH_TEXT_INDENT);
+				SolidBrush textBrush = new SolidBrush(MessageColor);
+				g.DrawString(msg, maxValueFont, textBrush, this.Width - msgWidth - STOPWATCH_TEXT_INDENT, STOPWATCH_TEXT_INDENT);
+				textBrush.Dispose();
 			}
 		}
 
@@ -773,7 +777,9 @@ namespace BitMeter2
 					RecalculateStopwatchDisplay(false);
 				}
 
-				g.DrawString(stopWatchDisplay, stopWatchFont, new SolidBrush(MessageColor), STOPWATCH_TEXT_INDENT, STOPWATCH_TEXT_INDENT);
+				SolidBrush textBrush = new SolidBrush(MessageColor);
+				g.DrawString(stopWatchDisplay, stopWatchFont, textBrush, STOPWATCH_TEXT_INDENT, STOPWATCH_TEXT_INDENT);
+				textBrush.Dispose();
 			}
 		}
 
@@ -907,9 +913,11 @@ namespace BitMeter2
 				}
 				else
 				{
-					g.DrawString(msgData.message, msgData.font, new SolidBrush(msgData.colour),
+					SolidBrush textBrush = new SolidBrush(msgData.colour);
+					g.DrawString(msgData.message, msgData.font, textBrush,
 						msgData.msgXCoord,
 						(picGraph.Height - msgData.msgHeight) / 2);
+					textBrush.Dispose();
 				}
 			}
 			else
