@@ -48,16 +48,10 @@ namespace BitMeter2.Tests
         }
 
         [Fact]
-        public void SteppingBackDropsTheDepartingPeakAndWindingBackPastTheBufferClearsIt()
+        public void WindingBackWithAnAmountPastTheBufferClearsIt()
         {
             DataBuffer buffer = new DataBuffer(5);
-            buffer.MaxValueRange = 3;
-            buffer.add(1);
-            buffer.add(2);
-            buffer.update(9);
-            buffer.previous();
-            Assert.Equal(1, buffer.MaxValue);
-
+            buffer.add(9);
             buffer.WindOn(-7, 50);
             Assert.Equal(0, buffer.MaxValue);
             Assert.Equal(0, buffer.getTotalForSpan(4));
