@@ -29,7 +29,7 @@ namespace BitMeter2
 		private Pen msPen = new Pen(Color.AliceBlue);
 		private Pen vlPen = new Pen(Color.AliceBlue);
 		private bool fadeBackColor = false;
-		private StartCapHandler m = null;
+		private StartCapHandler startCapHandler = null;
 		private LinearGradientBrush brush = null;
 		private Color backColor;
 		private Color fadeColor;
@@ -87,30 +87,30 @@ namespace BitMeter2
 		{
 			add
 			{
-				StartCapHandler handler = m;
-				StartCapHandler handler2;
+				StartCapHandler current = startCapHandler;
+				StartCapHandler snapshot;
 				do 
 				{
-					handler2 = handler;
-					StartCapHandler handler3 = (StartCapHandler) Delegate.Combine(handler2, value);
+					snapshot = current;
+					StartCapHandler updated = (StartCapHandler) Delegate.Combine(snapshot, value);
 					// Lock-free add: combine against a snapshot and publish only if the field
 					// still holds that snapshot, otherwise retry with the newer value, so
 					// concurrent subscribers are never lost.
-					handler = Interlocked.CompareExchange(ref m, handler3, handler2);
-				} while (handler != handler2);
+					current = Interlocked.CompareExchange(ref startCapHandler, updated, snapshot);
+				} while (current != snapshot);
 			}
 			remove
 			{
-				StartCapHandler handler = m;
-				StartCapHandler handler2;
+				StartCapHandler current = startCapHandler;
+				StartCapHandler snapshot;
 				do 
 				{
-					handler2 = handler;
-					StartCapHandler handler3 = (StartCapHandler) Delegate.Remove(handler2, value);
+					snapshot = current;
+					StartCapHandler updated = (StartCapHandler) Delegate.Remove(snapshot, value);
 					// Same compare-and-retry loop as add, so a concurrent add or remove between
 					// reading and writing the field is not overwritten.
-					handler = Interlocked.CompareExchange(ref m, handler3, handler2);
-				} while (handler != handler2);
+					current = Interlocked.CompareExchange(ref startCapHandler, updated, snapshot);
+				} while (current != snapshot);
 			}
 		}
 		
@@ -563,7 +563,7 @@ namespace BitMeter2
 		private void writeMaxValue(Graphics g) {
 			if (ShowMaxValue)
 			{
-				String msg = Helper.convertAmountToUserUnits((long) DisplayMaxValue).ToString("0.0") + " " + Helper.getUserUnits();
+				String msg = Helper.convertAmountToUserUnits(DisplayMaxValue).ToString("0.0") + " " + Helper.getUserUnits();
 				long msgWidth = (long) g.MeasureString(msg, maxValueFont).Width;
 				SolidBrush textBrush = new SolidBrush(MessageColor);
 				g.DrawString(msg, maxValueFont, textBrush, this.Width - msgWidth - STOPWATCH_TEXT_INDENT, STOPWATCH_TEXT_INDENT);
@@ -573,11 +573,11 @@ namespace BitMeter2
 
 		private Graphics generateGraphicsObject(Bitmap bitmap)
 		{
-			float oldHeight = (float) bitmap.Height;
+			float bitmapHeight = bitmap.Height;
 
-			float val;
-			float ul;
-			float dl;
+			float x;
+			float ulY;
+			float dlY;
 			float lastUlY = 0;
 			float lastDlY = 0;
 			Graphics g = Graphics.FromImage(bitmap);
@@ -622,7 +622,7 @@ namespace BitMeter2
 				{
 					// Slot 0 is drawn at the right edge and older slots move left, one pixel
 					// column per slot.
-					val = this.Width - i - 3;
+					x = this.Width - i - 3;
 					
 					isDelimiter = DelimiterInterval > 0 && (i + currentDelimiterOffset) % currentInterval == 0;
 
@@ -648,12 +648,12 @@ namespace BitMeter2
 
 					// Ratios are clamped to 0..1 so y stays in the image; height 88 and ratio 0.5
 					// give y = 88 - 44 - 2 = 42.
-					dl = oldHeight - (oldHeight * dlRatio) - 2;
-					ul = oldHeight - (oldHeight * ulRatio) - 2;
+					dlY = bitmapHeight - (bitmapHeight * dlRatio) - 2;
+					ulY = bitmapHeight - (bitmapHeight * ulRatio) - 2;
 
 					if (isDelimiter)
 					{
-						g.DrawLine(vlPen, val, 0, val, oldHeight);
+						g.DrawLine(vlPen, x, 0, x, bitmapHeight);
 					}
 
 					if (!DoLines)
@@ -661,15 +661,15 @@ namespace BitMeter2
 						// Smaller y means the larger value. The lower bar is drawn from the bottom
 						// up, then the taller one only over the gap, so the shared part shows in
 						// the overlap colour when enabled.
-						if (dl < ul)
+						if (dlY < ulY)
 						{
-							g.DrawLine(useOverlapColour ? olPen : ulPen, val, oldHeight, val, ul);
-							g.DrawLine(dlPen, val, ul, val, dl);
+							g.DrawLine(useOverlapColour ? olPen : ulPen, x, bitmapHeight, x, ulY);
+							g.DrawLine(dlPen, x, ulY, x, dlY);
 						}
 						else
 						{
-							g.DrawLine(useOverlapColour ? olPen : dlPen, val, oldHeight, val, dl);
-							g.DrawLine(ulPen, val, dl, val, ul);
+							g.DrawLine(useOverlapColour ? olPen : dlPen, x, bitmapHeight, x, dlY);
+							g.DrawLine(ulPen, x, dlY, x, ulY);
 						}
 					}
 					else
@@ -678,21 +678,21 @@ namespace BitMeter2
 						{
 							// Line mode joins this column to the previous one; when both series
 							// sit on the same points a single overlap line replaces the two.
-							if (lastDlY == lastUlY && ul == dl)
+							if (lastDlY == lastUlY && ulY == dlY)
 							{
-								g.DrawLine(olPen, val, lastUlY, val - 1, ul);
+								g.DrawLine(olPen, x, lastUlY, x - 1, ulY);
 							}
 							else
 							{
-								g.DrawLine(ulPen, val, lastUlY, val - 1, ul);
-								g.DrawLine(dlPen, val, lastDlY, val - 1, dl);
+								g.DrawLine(ulPen, x, lastUlY, x - 1, ulY);
+								g.DrawLine(dlPen, x, lastDlY, x - 1, dlY);
 							}
 						}
 					}
 					// Kept for every column, including the first, so line mode has a start point
 					// at i = 1.
-					lastDlY = dl;
-					lastUlY = ul;
+					lastDlY = dlY;
+					lastUlY = ulY;
 				}		// end for each point
 			}
 			catch (System.OverflowException)
@@ -1010,9 +1010,9 @@ namespace BitMeter2
 			StringBuilder sb = new StringBuilder();
 			ArrayList toRemove = new ArrayList();
 
-			foreach (Object obj in list) {
-				if (obj is Message) {
-					msg = (Message) obj;
+			foreach (Object item in list) {
+				if (item is Message) {
+					msg = (Message) item;
 					if (msg.isEnabled) {
 						// Every showing uses one count; a message at 1 is shown one last time and
 						// then removed. Disabled messages keep their count and stay in the list.
@@ -1027,8 +1027,8 @@ namespace BitMeter2
 
 			// Removal happens after the loop because the list cannot change while foreach
 			// enumerates it.
-			foreach (Message msg2 in toRemove) {
-				list.Remove(msg2);
+			foreach (Message expiredMsg in toRemove) {
+				list.Remove(expiredMsg);
 			}
 
 			return sb.ToString();
@@ -1332,9 +1332,9 @@ namespace BitMeter2
 			try
 			{
 				// A mouse press raises StartCap; this handler is attached in Graph_Load.
-				if (m != null)
+				if (startCapHandler != null)
 				{
-					m();
+					startCapHandler();
 				}
 			}
 			catch (Exception ex)
@@ -1384,8 +1384,8 @@ namespace BitMeter2
 		{
 			try
 			{
-				int screenX = Screen.PrimaryScreen.Bounds.Width;
-				int screenY = Screen.PrimaryScreen.Bounds.Height;
+				int screenWidth = Screen.PrimaryScreen.Bounds.Width;
+				int screenHeight = Screen.PrimaryScreen.Bounds.Height;
 
 				// Within 10 px of the bottom the cursor becomes a resize arrow, and the info pane
 				// is not shown there.
@@ -1414,7 +1414,7 @@ namespace BitMeter2
 
 					// Near the right screen edge the pane is placed to the left of the cursor so
 					// it stays on screen.
-					if (posn.X > screenX - INFOPANE_WIDTH)
+					if (posn.X > screenWidth - INFOPANE_WIDTH)
 					{
 						posn.X -= INFOPANE_WIDTH + INFOPANE_MARGIN;
 					}
@@ -1449,7 +1449,7 @@ namespace BitMeter2
 				pane.DL = DLVirtualBuffer[index];
 				pane.UL = ULVirtualBuffer[index];
 
-				int secondsOffset = (int) (- ((long) index) * this.SecondsPerBar);
+				int secondsOffset = (int) (- index * this.SecondsPerBar);
 				DateTime date = DateTime.Now.AddSeconds(secondsOffset);
 				pane.setDateInfo(date);
 			}
@@ -1556,7 +1556,7 @@ namespace BitMeter2
 						scrollInterval = 1;
 					}
 
-					scrollCounter = (int) 1;
+					scrollCounter = 1;
 					// A new interval resets the counter and rebuilds both virtual buffers from the
 					// source buffers.
 					setupVirtualBuffers(scrollInterval);
