@@ -787,8 +787,8 @@ namespace BitMeter2
             const int GWL_HWNDPARENT = -8;
             const int WM_SETICON = 0x80;
             Icon iconFromRes = (Icon)Helper.getResourceManager().GetObject("d4u2.ico");
-            long lngIcon = Helper.GetWindowLong(this.Handle, GWL_HWNDPARENT);
-            SendMessage(new IntPtr(lngIcon), WM_SETICON, 1, (int)iconFromRes.Handle);
+            long ownerHandle = Helper.GetWindowLong(this.Handle, GWL_HWNDPARENT);
+            SendMessage(new IntPtr(ownerHandle), WM_SETICON, Helper.ICON_BIG, (int)iconFromRes.Handle);
         }
 
         /// <summary>
@@ -1115,15 +1115,15 @@ namespace BitMeter2
             {
                 // The flag is always cleared in this finally block, even when the cycle throws, so
                 // a single failing tick cannot block every later tick.
-                bool lockTaken2 = false;
+                bool resetLockTaken = false;
                 try
                 {
-                    Monitor.Enter(inTickProcessingSyncObject, ref lockTaken2);
+                    Monitor.Enter(inTickProcessingSyncObject, ref resetLockTaken);
                     inTickProcessing = false;
                 }
                 finally
                 {
-                    if (lockTaken2) Monitor.Exit(inTickProcessingSyncObject);
+                    if (resetLockTaken) Monitor.Exit(inTickProcessingSyncObject);
                 }
             }
         }
@@ -1362,10 +1362,10 @@ namespace BitMeter2
             float val;
             string dlstr, ulstr, fig;
 
-            val = (float)Helper.convertAmountToUserUnits(dlval);
+            val = Helper.convertAmountToUserUnits(dlval);
             dlstr = val.ToString("0.0");
 
-            val = (float)Helper.convertAmountToUserUnits(ulval);
+            val = Helper.convertAmountToUserUnits(ulval);
             ulstr = val.ToString("0.0");
 
             if (AppSettings.getSettings().ShowTextInReadout)
