@@ -167,10 +167,10 @@ namespace BitMeter2
 		public void WindOn(DateTime now)
 		{
 			if (now <= lastUpdate) return;
-			windPair(dlSecondBuffer, ulSecondBuffer, (long)(now.Ticks / TimeSpan.TicksPerSecond - lastUpdate.Ticks / TimeSpan.TicksPerSecond));
-			windPair(dlMinuteBuffer, ulMinuteBuffer, (long)(now.Ticks / TimeSpan.TicksPerMinute - lastUpdate.Ticks / TimeSpan.TicksPerMinute));
-			windPair(dlHourBuffer, ulHourBuffer, (long)(now.Ticks / TimeSpan.TicksPerHour - lastUpdate.Ticks / TimeSpan.TicksPerHour));
-			windPair(dlDayBuffer, ulDayBuffer, (long)(now.Ticks / TimeSpan.TicksPerDay - lastUpdate.Ticks / TimeSpan.TicksPerDay));
+			windPair(dlSecondBuffer, ulSecondBuffer, now.Ticks / TimeSpan.TicksPerSecond - lastUpdate.Ticks / TimeSpan.TicksPerSecond);
+			windPair(dlMinuteBuffer, ulMinuteBuffer, now.Ticks / TimeSpan.TicksPerMinute - lastUpdate.Ticks / TimeSpan.TicksPerMinute);
+			windPair(dlHourBuffer, ulHourBuffer, now.Ticks / TimeSpan.TicksPerHour - lastUpdate.Ticks / TimeSpan.TicksPerHour);
+			windPair(dlDayBuffer, ulDayBuffer, now.Ticks / TimeSpan.TicksPerDay - lastUpdate.Ticks / TimeSpan.TicksPerDay);
 			lastUpdate = now;
 		}
 

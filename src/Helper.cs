@@ -666,7 +666,7 @@ namespace BitMeter2
             }
             else
             {
-                x = y = 100;
+                x = y = FORM_INDENT;
             }
             MoveForm(thisForm, x, y);
         }
@@ -1219,15 +1219,15 @@ namespace BitMeter2
             int day = DateTime.Now.Day;
             if (periodStartDay > day)
             {
-                DateTime wDate = DateTime.Now.AddMonths(-1);
-                int daysInLastMonth = DateTime.DaysInMonth(wDate.Year, wDate.Month);
+                DateTime lastMonth = DateTime.Now.AddMonths(-1);
+                int daysInLastMonth = DateTime.DaysInMonth(lastMonth.Year, lastMonth.Month);
                 if (daysInLastMonth < periodStartDay)
                 {
                     ret = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
                 }
                 else
                 {
-                    ret = new DateTime(wDate.Year, wDate.Month, periodStartDay);
+                    ret = new DateTime(lastMonth.Year, lastMonth.Month, periodStartDay);
                 }
             }
             else
@@ -1247,8 +1247,8 @@ namespace BitMeter2
                 int daysInMonth = DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month);
                 if (periodStartDay > daysInMonth)
                 {
-                    DateTime wDate1 = DateTime.Now.AddMonths(1);
-                    ret = new DateTime(wDate1.Year, wDate1.Month, 1);
+                    DateTime nextMonth = DateTime.Now.AddMonths(1);
+                    ret = new DateTime(nextMonth.Year, nextMonth.Month, 1);
                 }
                 else
                 {
@@ -1257,16 +1257,16 @@ namespace BitMeter2
             }
             else
             {
-                DateTime wDate = DateTime.Now.AddMonths(1);
-                int daysInNextMonth = DateTime.DaysInMonth(wDate.Year, wDate.Month);
+                DateTime nextMonth = DateTime.Now.AddMonths(1);
+                int daysInNextMonth = DateTime.DaysInMonth(nextMonth.Year, nextMonth.Month);
                 if (daysInNextMonth < periodStartDay)
                 {
-                    DateTime wDate2 = DateTime.Now.AddMonths(2);
-                    ret = new DateTime(wDate2.Year, wDate2.Month, 1);
+                    DateTime monthAfterNext = DateTime.Now.AddMonths(2);
+                    ret = new DateTime(monthAfterNext.Year, monthAfterNext.Month, 1);
                 }
                 else
                 {
-                    ret = new DateTime(wDate.Year, wDate.Month, periodStartDay);
+                    ret = new DateTime(nextMonth.Year, nextMonth.Month, periodStartDay);
                 }
             }
             return ret;
@@ -1385,19 +1385,19 @@ namespace BitMeter2
 
         static ResourceManager stringResourceManager = new ResourceManager("BitMeter2.strings", Assembly.GetExecutingAssembly());
 
-        static System.Collections.IDictionary userSuppliedValuesvalues = null;
+        static System.Collections.IDictionary userSuppliedValues = null;
 
         public static void setUserSuppliedStrings(System.Collections.IDictionary values)
         {
-            userSuppliedValuesvalues = values;
+            userSuppliedValues = values;
         }
 
         public static string getString(string name, params object[] tokenReplacements)
         {
             string ret = null;
-            if (userSuppliedValuesvalues != null)
+            if (userSuppliedValues != null)
             {
-                ret = (string)userSuppliedValuesvalues[name];
+                ret = (string)userSuppliedValues[name];
             }
             if (ret == null)
             {
