@@ -55,16 +55,16 @@ namespace BitMeter2 {
         chkPlaySound.Checked = (value != null);
         if (value != null) {
           if (value.StartsWith(Alert.RESOURCE_PREFIX)) {
-            int i;
+            int soundNumber;
             try {
-              i = int.Parse(value.Substring(Alert.RESOURCE_PREFIX.Length));
+              soundNumber = int.Parse(value.Substring(Alert.RESOURCE_PREFIX.Length));
             } catch {
-              i = 1;
+              soundNumber = 1;
             }
-            if (i > cmbAlert.Items.Count) {
-              i = 1;
+            if (soundNumber > cmbAlert.Items.Count) {
+              soundNumber = 1;
             }
-            cmbAlert.SelectedIndex = i - 1;
+            cmbAlert.SelectedIndex = soundNumber - 1;
             rdbPlayResSound.Checked = true;
           } else {
             txtFileName.Text = value;

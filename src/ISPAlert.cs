@@ -29,7 +29,7 @@ namespace BitMeter2 {
 
 
 		public ISPAlert()
-			: this(AlertDirection.DL, "res:1", true, 1073741824, 1) {
+			: this(AlertDirection.DL, "res:1", true, Helper.BYTES_PER_GIGABYTE, 1) {
 				// Everything is set by the main constructor call
 		}
 

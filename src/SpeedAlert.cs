@@ -168,27 +168,27 @@ namespace BitMeter2 {
 			{
 				string notification;
 				String volStr = Helper.getFriendlyAmount((float)Volume, 2);
-				String secondsStr = Helper.getFriendlyTime(Interval);
+				String intervalStr = Helper.getFriendlyTime(Interval);
 				if (AlertType == SpeedAlertType.MoreThan)
 				{
 					if (Direction == AlertDirection.DL)
 					{
-						notification = Helper.getString("speedalert.whenmorethandl", volStr, secondsStr);
+						notification = Helper.getString("speedalert.whenmorethandl", volStr, intervalStr);
 					}
 					else
 					{
-						notification = Helper.getString("speedalert.whenmorethanul", volStr, secondsStr);
+						notification = Helper.getString("speedalert.whenmorethanul", volStr, intervalStr);
 					}
 				}
 				else
 				{
 					if (Direction == AlertDirection.DL)
 					{
-						notification = Helper.getString("speedalert.whenlessthandl", volStr, secondsStr);
+						notification = Helper.getString("speedalert.whenlessthandl", volStr, intervalStr);
 					}
 					else
 					{
-						notification = Helper.getString("speedalert.whenlessthanul", volStr, secondsStr);
+						notification = Helper.getString("speedalert.whenlessthanul", volStr, intervalStr);
 					}
 				}			
 				return notification;
