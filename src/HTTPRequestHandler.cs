@@ -117,13 +117,13 @@ namespace BitMeter2 {
 		/// Anything after the first '?' is kept as the query string; only the path picks the
 		/// resource, and an unknown path gives 404.
 		/// </summary>
-		private string handleGet(string request) {
+		private string handleGet(string requestUri) {
 			// Work out which resource was requested
 			string response=null;
 			string contentType = HTTP_CONTENT_TYPE;
 
 			// Split based on the paramaters
-			string[] urlAndParams = request.Split(new char[] { '?' }, 2);
+			string[] urlAndParams = requestUri.Split(new char[] { '?' }, 2);
 			string url = urlAndParams[0];
 			string parameters = (urlAndParams.Length > 1) ? urlAndParams[1] : "";
 
@@ -151,14 +151,14 @@ namespace BitMeter2 {
 		/// and the newest second last.
 		/// </summary>
 		private string getData(string parameters) {
-			string response=null;
+			string clientTimeStampText=null;
 			
 			// Cycle round paramaters
 			foreach (string parameter in parameters.Split('&')) {
 				// Only the first timeStamp parameter is used; a missing or non-numeric value falls
 				// back to the maximum window.
 				if (parameter.StartsWith(TS_PARAM)) {
-					response = parameter.Substring(TS_PARAM.Length);
+					clientTimeStampText = parameter.Substring(TS_PARAM.Length);
 					break;
 				} // End if it's the timestamp
 			} // End parameter loop
@@ -168,7 +168,7 @@ namespace BitMeter2 {
 			long clientTimeStamp;
 			// Example: the client sent 1000 and now is 1003, so three seconds are returned; a gap
 			// over 200 is capped at 200, and a client clock ahead of ours gets none.
-			if (response != null && long.TryParse(response, out clientTimeStamp)) {
+			if (clientTimeStampText != null && long.TryParse(clientTimeStampText, out clientTimeStamp)) {
 				// Work out how many seconds have passed since the client's timestamp
 				if (clientTimeStamp > currentTimeStamp)
 					numSecs = 0;
@@ -202,16 +202,16 @@ namespace BitMeter2 {
 		private long getCurrentTimeStamp() {
 			long ticks = DateTime.Now.Ticks;
 			long baseTicks = ticks - TICKS_DELTA;
-			long milliseconds = baseTicks / 10000;
+			long milliseconds = baseTicks / TimeSpan.TicksPerMillisecond;
 			return( milliseconds / 1000);
 		}
 		
 
 		private string getMainHTML() {
-			string warning = Helper.getResourceManager().GetString("html");
+			string html = Helper.getResourceManager().GetString("html");
 
 			// Substitute our values
-			return doParameterSubs(warning);
+			return doParameterSubs(html);
 		}
 		
 		private string getJavascript() {

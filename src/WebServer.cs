@@ -26,7 +26,7 @@ namespace BitMeter2
 			/// Must stay the same length as DATA_BUFFER_SIZE, since BeginReceive is told to fill
 			/// that many bytes of this array.
 			/// </summary>
-			public byte[] dataBuffer    = new byte[1024];
+			public byte[] dataBuffer    = new byte[DATA_BUFFER_SIZE];
 		}
 		private const int DATA_BUFFER_SIZE = 1024;
 
@@ -201,42 +201,42 @@ namespace BitMeter2
 		/// <param name="result">Interface getting its properties</param>
 		private void onDataReceiveComplete(IAsyncResult result) {
 			// variable to hold client socket for finally clause
-			SocketPacket mySocket = null;
+			SocketPacket packet = null;
 			try {
 				if (!shuttingDown) {
-					mySocket = (SocketPacket) result.AsyncState;
+					packet = (SocketPacket) result.AsyncState;
 
-					int bytesReceived = mySocket.workerSocket.EndReceive(result);
+					int bytesReceived = packet.workerSocket.EndReceive(result);
 
 					// convert bytebuffer to a string
 					char[] requestChars = new char[bytesReceived+1];
 					Decoder d = System.Text.Encoding.UTF8.GetDecoder();
-					d.GetChars(mySocket.dataBuffer, 0, bytesReceived, requestChars, 0);
+					d.GetChars(packet.dataBuffer, 0, bytesReceived, requestChars, 0);
 					string request = new string(requestChars);
 
 					// get the request handler to generate a response
 					string response = handler.process(request);
 
 					// log the request and response
-					OnInfoMsg(buildLogEntry(((IPEndPoint)mySocket.workerSocket.RemoteEndPoint).Address,
+					OnInfoMsg(buildLogEntry(((IPEndPoint)packet.workerSocket.RemoteEndPoint).Address,
 						request, response));
 			
 					// send the response
-					mySocket.workerSocket.Send(new System.Text.ASCIIEncoding().GetBytes(response));
+					packet.workerSocket.Send(new System.Text.ASCIIEncoding().GetBytes(response));
 	
 					// disconnect
-					mySocket.workerSocket.Shutdown(SocketShutdown.Both);
-					mySocket.workerSocket.Close();
+					packet.workerSocket.Shutdown(SocketShutdown.Both);
+					packet.workerSocket.Close();
 				}
 			}
 			catch (Exception) {}
 			finally {
 				// remove from active list - we are finished with this socket
-				if (mySocket != null) {
+				if (packet != null) {
 					// Runs even when handling throws, so finished sockets are always closed and
 					// leave the list.
-					mySocket.workerSocket.Close();
-					lock (activeWorkerSockets) activeWorkerSockets.Remove(mySocket.workerSocket);
+					packet.workerSocket.Close();
+					lock (activeWorkerSockets) activeWorkerSockets.Remove(packet.workerSocket);
 				}
 			}
 
