@@ -55,7 +55,7 @@ namespace BitMeter2
 			// The brush is made once from the initial colour; later ForeColor changes recolour
 			// tick lines but not label text.
 			textBrush = new SolidBrush(ForeColor);
-			picDisplay.Paint += new PaintEventHandler(this.picGraph_Paint);
+			picDisplay.Paint += new PaintEventHandler(this.picDisplay_Paint);
 			
 		}
 
@@ -65,13 +65,13 @@ namespace BitMeter2
 		/// </summary>
 		protected Image getImage()
 		{
-			Image temp, old = picDisplay.Image;
-			picDisplay.Image = temp = new Bitmap(picDisplay.Width, picDisplay.Height);
+			Image newImage, old = picDisplay.Image;
+			picDisplay.Image = newImage = new Bitmap(picDisplay.Width, picDisplay.Height);
 			if (old != null)
 			{
 				old.Dispose();
 			}
-			return temp;
+			return newImage;
 		}
 
 		public bool ShowBorder
@@ -176,7 +176,7 @@ namespace BitMeter2
 			labels = new ArrayList();
 		}
 
-		private void picGraph_Paint(object sender, PaintEventArgs e)
+		private void picDisplay_Paint(object sender, PaintEventArgs e)
 		{
 		}
 	}

@@ -111,7 +111,7 @@ namespace BitMeter2 {
 									// int.Parse allows surrounding whitespace and a sign, so " 1"
 									// and "+1" are accepted as 1.
 									int intOctet = int.Parse(octet);
-									if ((intOctet<=OCTET_MAX) && (intOctet>= 0)) {
+									if ((intOctet<=OCTET_MAX) && (intOctet>= OCTET_MIN)) {
 										tempOctets[i] = intOctet;
 									} else {
 										errorFlag = true;
@@ -135,7 +135,7 @@ namespace BitMeter2 {
 			} // End static function getIPAddressListItem
 
 			private IPAddressListItem(int octet1, int octet2, int octet3, int octet4, string stringRepresentation) {
-				this.octets = new int[4] {octet1, octet2, octet3 , octet4};
+				this.octets = new int[OCTETS_PER_ADDRESS] {octet1, octet2, octet3 , octet4};
 				this.stringRepresentation = stringRepresentation;
 			} // End function IPAddressListItem
 

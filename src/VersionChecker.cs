@@ -138,9 +138,7 @@ namespace BitMeter2 {
 			AppSettings.getSettings().LatestKnownVersionDescription = description;
 
 			// decide whether this is newer than the app version
-			VersionQueryResults vqr;
-			vqr = new VersionQueryResults(version, description, isNewerVersion(version));
-			return vqr;
+			return new VersionQueryResults(version, description, isNewerVersion(version));
 		}
 
 		/**
@@ -176,7 +174,7 @@ namespace BitMeter2 {
 				webreq.Timeout = 30 * 1000;
 				webres = (HttpWebResponse) webreq.GetResponse();
 
-				Stream outStream = webres.GetResponseStream();
+				Stream responseStream = webres.GetResponseStream();
 				string buff = null;
 				int bytesRead = 0;
 				// Buffer for incoming data. 
@@ -186,7 +184,7 @@ namespace BitMeter2 {
 				do {
 					// Reads until the stream returns 0 bytes. Each chunk is decoded as ASCII on
 					// its own.
-					bytesRead = outStream.Read(readBuff, 0, readBuff.Length);
+					bytesRead = responseStream.Read(readBuff, 0, readBuff.Length);
 					if (bytesRead != 0) {
 						buff = System.Text.Encoding.ASCII.GetString(readBuff, 0, bytesRead);
 						returnData.Append(buff);

@@ -52,8 +52,7 @@ namespace NetAdapters
 			address=getMAC(row.bPhysAddr, (int)row.dwPhysAddrLen);
 			// Drops the last byte of the description, the terminating null.
 			name=System.Text.Encoding.ASCII.GetString(row.bDescr,0,(int)row.dwDescrLen-1);
-			uint t=row.dwType;
-			switch (t) 
+			switch (row.dwType) 
 			{
 				case (uint)AdapterTypes.MIB_IF_TYPE_OTHER:
 					type=Helper.getString("adapter.other");
@@ -80,7 +79,7 @@ namespace NetAdapters
 					type=Helper.getString("adapter.unknown");
 					break;
 			}
-			speed=Helper.getFriendlyAmount((float)row.dwSpeed,0,false)+"ps";
+			speed=Helper.getFriendlyAmount(row.dwSpeed,0,false)+"ps";
 
 			
 
@@ -203,9 +202,7 @@ namespace NetAdapters
 		{
 			if (obj is NetworkAdapter)
 			{
-				string str=((NetworkAdapter)obj).address;
-				int ret=String.Compare(this.address,str);
-				return ret;
+				return String.Compare(this.address,((NetworkAdapter)obj).address);
 
 			}
 			else
