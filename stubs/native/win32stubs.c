@@ -340,7 +340,7 @@ static int read_sys_long(const char *name, const char *file, long long *value)
 }
 
 static void fill_row(unsigned char *row, int number, const char *name,
-                     const unsigned long long c[16])
+                     const unsigned long long counters[16])
 {
     char buf[512], descr[IFROW_DESCR_LEN];
     long long v;
@@ -397,15 +397,15 @@ static void fill_row(unsigned char *row, int number, const char *name,
     put_u32(row + OFF_OPER, up ? 5 : 2);
 
     /* counters: rx bytes packets errs drop fifo frame compressed multicast, tx bytes packets errs drop ... */
-    put_u32(row + OFF_IN_OCTETS, (uint32_t)c[0]);
-    put_u32(row + OFF_IN_UCAST, (uint32_t)(c[1] >= c[7] ? c[1] - c[7] : c[1]));
-    put_u32(row + OFF_IN_NUCAST, (uint32_t)c[7]);
-    put_u32(row + OFF_IN_DISCARDS, (uint32_t)c[3]);
-    put_u32(row + OFF_IN_ERRORS, (uint32_t)c[2]);
-    put_u32(row + OFF_OUT_OCTETS, (uint32_t)c[8]);
-    put_u32(row + OFF_OUT_UCAST, (uint32_t)c[9]);
-    put_u32(row + OFF_OUT_DISCARDS, (uint32_t)c[11]);
-    put_u32(row + OFF_OUT_ERRORS, (uint32_t)c[10]);
+    put_u32(row + OFF_IN_OCTETS, (uint32_t)counters[0]);
+    put_u32(row + OFF_IN_UCAST, (uint32_t)(counters[1] >= counters[7] ? counters[1] - counters[7] : counters[1]));
+    put_u32(row + OFF_IN_NUCAST, (uint32_t)counters[7]);
+    put_u32(row + OFF_IN_DISCARDS, (uint32_t)counters[3]);
+    put_u32(row + OFF_IN_ERRORS, (uint32_t)counters[2]);
+    put_u32(row + OFF_OUT_OCTETS, (uint32_t)counters[8]);
+    put_u32(row + OFF_OUT_UCAST, (uint32_t)counters[9]);
+    put_u32(row + OFF_OUT_DISCARDS, (uint32_t)counters[11]);
+    put_u32(row + OFF_OUT_ERRORS, (uint32_t)counters[10]);
 
     /* description: ASCII, NUL-terminated, length counts the NUL */
     if (is_lo) {
