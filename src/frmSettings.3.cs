@@ -143,7 +143,7 @@ namespace BitMeter2 {
 
 				udSWFontSize.Minimum = AppSettings.MIN_SWFONT;
 				udSWFontSize.Maximum = AppSettings.MAX_SWFONT;
-				udSWFontSize.Value   = (decimal) settings.StopWatchFontSize;
+				udSWFontSize.Value   = settings.StopWatchFontSize;
 
 				chkSWShowTime.Checked   = settings.SwShowTimer;
 				chkSWShowMillis.Checked = settings.StopWatchShowMillis;
@@ -299,43 +299,43 @@ namespace BitMeter2 {
 			node.Tag = pnlGraph;
 			// The nodes array uses the same indices as the panels array in initPanels, so an index
 			// in one finds the matching entry in the other; SettingsFormActiveTab relies on this.
-			nodes[ 0 ] = node;
+			nodes[ (int) SettingsNodes.GRAPH ] = node;
 			tvwMain.Nodes.Add( node );
 			
 			// ... scale 
 			node = new TreeNode( Helper.getString( "frmSettings.scale" ) );
 			node.Tag = pnlGraphScale;
-			nodes[ 1 ] = node;
+			nodes[ (int) SettingsNodes.GRAPH_SCALE ] = node;
 			tvwMain.Nodes[ 0 ].Nodes.Add( node );
 
 			// ... options 
 			node = new TreeNode( Helper.getString( "frmSettings.options" ) );
 			node.Tag = pnlGraphOptions;
-			nodes[ 2 ] = node;
+			nodes[ (int) SettingsNodes.GRAPH_OPTIONS ] = node;
 			tvwMain.Nodes[ 0 ].Nodes.Add( node );
 
 			// ... infpane 
 			node = new TreeNode( Helper.getString( "frmSettings.infopane" ) );
 			node.Tag = pnlGraphInfoPane;
-			nodes[ 3 ] = node;
+			nodes[ (int) SettingsNodes.GRAPH_INFOPANE ] = node;
 			tvwMain.Nodes[ 0 ].Nodes.Add( node );
 
 			// stopwatch
 			node = new TreeNode( Helper.getString( "frmSettings.stopwatch" ) );
 			node.Tag = pnlStopwatch;
-			nodes[ 4 ] = node;
+			nodes[ (int) SettingsNodes.STOPWATCH ] = node;
 			tvwMain.Nodes.Add( node );
 
 			// appearance
 			node = new TreeNode( Helper.getString( "frmSettings.appearance" ) );
 			node.Tag = pnlAppearance;
-			nodes[ 5 ] = node;
+			nodes[ (int) SettingsNodes.APPEARANCE ] = node;
 			tvwMain.Nodes.Add( node );
 
 			// ... colours
 			node = new TreeNode( Helper.getString( "frmSettings.colours" ) );
 			node.Tag = pnlAppearColours;
-			nodes[ 6 ] = node;
+			nodes[ (int) SettingsNodes.APPEARANCE_COLOURS ] = node;
 			// Root index 2 is the appearance node only while exactly graph, stopwatch and
 			// appearance have been added to the root before it. Reordering the root nodes moves
 			// these children.
@@ -344,78 +344,76 @@ namespace BitMeter2 {
 			// ... trans 
 			node = new TreeNode( Helper.getString( "main.transparency" ) );
 			node.Tag = pnlAppearTrans;
-			nodes[ 7 ] = node;
+			nodes[ (int) SettingsNodes.APPEARANCE_TRANS ] = node;
 			tvwMain.Nodes[ 2 ].Nodes.Add( node );
 
 			// ... icon 
 			node = new TreeNode( Helper.getString( "frmSettings.trayicon" ) );
 			node.Tag = pnlTrayIcon;
-			// The colour-list index constants are reused here as panel and node slots, so their
-			// values must fill the gaps between 0 and 9 with no clash.
-			nodes[ COL_WULF_INDX ] = node;
+			nodes[ (int) SettingsNodes.TRAY_ICON ] = node;
 			tvwMain.Nodes[ 2 ].Nodes.Add( node );
 
 			// ... readout area
 			node = new TreeNode( Helper.getString( "main.readout.area" ) );
 			node.Tag = pnlReadout;
-			nodes[ COL_WMB_INDX ] = node;
+			nodes[ (int) SettingsNodes.READOUT ] = node;
 			tvwMain.Nodes[ 2 ].Nodes.Add( node );
 
 			// startup
 			node = new TreeNode( Helper.getString( "frmSettings.startup" ) );
 			node.Tag = pnlStartUp;
-			nodes[ 8 ] = node;
+			nodes[ (int) SettingsNodes.STARTUP ] = node;
 			tvwMain.Nodes.Add( node );
 
 			// audio ticker
 			node = new TreeNode( Helper.getString( "frmSettings.audionotifications" ) );
 			node.Tag = pnlAudioTicker;
-			nodes[ 9 ] = node;
+			nodes[ (int) SettingsNodes.AUDIO_TICKER ] = node;
 			tvwMain.Nodes.Add( node );
 
 			// webproxy
 			node = new TreeNode( Helper.getString( "frmSettings.webproxy" ) );
 			node.Tag = pnlWebProxy;
-			nodes[ COL_WDLF_INDX ] = node;
+			nodes[ (int) SettingsNodes.WEB_PROXY ] = node;
 			tvwMain.Nodes.Add( node );
 
 			// adapters
 			node = new TreeNode( Helper.getString( "frmSettings.adapters" ) );
 			node.Tag = pnlAdapters;
-			nodes[ COL_WOLB_INDX ] = node;
+			nodes[ (int) SettingsNodes.ADAPTERS ] = node;
 			tvwMain.Nodes.Add( node );
 
 			// backups
 			node = new TreeNode( Helper.getString( "frmSettings.backups" ) );
 			node.Tag = pnlBackups;
-			nodes[ COL_WOLF_INDX ] = node;
+			nodes[ (int) SettingsNodes.BACKUP ] = node;
 			tvwMain.Nodes.Add( node );
 
 			// server
 			node = new TreeNode( Helper.getString( "frmSettings.webserver" ) );
 			node.Tag = pnlServer;
-			nodes[ COL_WULB_INDX ] = node;
+			nodes[ (int) SettingsNodes.WEB_SERVER ] = node;
 			tvwMain.Nodes.Add( node );
 		}
 
 		//------------------------------------------------
 		private void initPanels() {
-			panels[ 0 ] = pnlGraph;
-			panels[ 1 ] = pnlGraphScale;
-			panels[ 2 ] = pnlGraphOptions;
-			panels[ 3 ] = pnlGraphInfoPane;
-			panels[ 4 ] = pnlStopwatch;
-			panels[ 5 ] = pnlAppearance;
-			panels[ 6 ] = pnlAppearColours;
-			panels[ 7 ] = pnlAppearTrans;
-			panels[ 8 ] = pnlStartUp;
-			panels[ 9 ] = pnlAudioTicker;
-			panels[ COL_WDLF_INDX ] = pnlWebProxy;
-			panels[ COL_WOLB_INDX ] = pnlAdapters;
-			panels[ COL_WOLF_INDX ] = pnlBackups;
-			panels[ COL_WULB_INDX ] = pnlServer;
-			panels[ COL_WULF_INDX ] = pnlTrayIcon;
-			panels[ COL_WMB_INDX ] = pnlReadout;
+			panels[ (int) SettingsNodes.GRAPH ] = pnlGraph;
+			panels[ (int) SettingsNodes.GRAPH_SCALE ] = pnlGraphScale;
+			panels[ (int) SettingsNodes.GRAPH_OPTIONS ] = pnlGraphOptions;
+			panels[ (int) SettingsNodes.GRAPH_INFOPANE ] = pnlGraphInfoPane;
+			panels[ (int) SettingsNodes.STOPWATCH ] = pnlStopwatch;
+			panels[ (int) SettingsNodes.APPEARANCE ] = pnlAppearance;
+			panels[ (int) SettingsNodes.APPEARANCE_COLOURS ] = pnlAppearColours;
+			panels[ (int) SettingsNodes.APPEARANCE_TRANS ] = pnlAppearTrans;
+			panels[ (int) SettingsNodes.STARTUP ] = pnlStartUp;
+			panels[ (int) SettingsNodes.AUDIO_TICKER ] = pnlAudioTicker;
+			panels[ (int) SettingsNodes.WEB_PROXY ] = pnlWebProxy;
+			panels[ (int) SettingsNodes.ADAPTERS ] = pnlAdapters;
+			panels[ (int) SettingsNodes.BACKUP ] = pnlBackups;
+			panels[ (int) SettingsNodes.WEB_SERVER ] = pnlServer;
+			panels[ (int) SettingsNodes.TRAY_ICON ] = pnlTrayIcon;
+			panels[ (int) SettingsNodes.READOUT ] = pnlReadout;
 
 			// Each panel goes just right of the tree view. This throws if any slot in panels was
 			// left null.

@@ -180,34 +180,34 @@ namespace BitMeter2 {
 							case 9:
 								colourScheme.webDlBackColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 10:
+							case COL_WDLF_INDX:
 								colourScheme.webDlBorderColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 11:
+							case COL_WOLB_INDX:
 								colourScheme.webOlBackColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 12:
+							case COL_WOLF_INDX:
 								colourScheme.webOlBorderColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 13:
+							case COL_WULB_INDX:
 								colourScheme.webUlBackColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 14:
+							case COL_WULF_INDX:
 								colourScheme.webUlBorderColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 15:
+							case COL_WMB_INDX:
 								colourScheme.webMainBackColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
 							case 16:
 								colourScheme.webMainBorderColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 17:
+							case COL_WGB_INDX:
 								colourScheme.webGraphBackColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 18:
+							case COL_WGF_INDX:
 								colourScheme.webGraphBorderColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
-							case 19:
+							case COL_WBK_INDX:
 								colourScheme.webBackColour = AppSettings.getHexStringFromCol(colorDialog1.Color);
 								break;
 						}						
@@ -216,8 +216,7 @@ namespace BitMeter2 {
 		}
 
 		private void lnkAppearReadout_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-			// 15 is the position of READOUT in SettingsNodes.
-			showPanelAndSelectNode(15);
+			showPanelAndSelectNode((int) SettingsNodes.READOUT);
 		}
 		
 		private void rdbLine_CheckedChanged(object sender, EventArgs e) {
@@ -296,10 +295,10 @@ namespace BitMeter2 {
 				// A non-null result is the name of a saved scheme that matches the current values.
 				// The combo then shows that name, and otherwise shows NO_SCHEME, so any edit away
 				// from a preset changes the combo to NO_SCHEME.
-				String xx = ColourSchemes.getSchemes().checkForDuplicate(colourScheme);
-				System.Console.WriteLine("updateComboValue: " + xx);
-				if (xx!=null){	
-					cmbSchemes.SelectedItem = xx;
+				String matchingSchemeName = ColourSchemes.getSchemes().checkForDuplicate(colourScheme);
+				System.Console.WriteLine("updateComboValue: " + matchingSchemeName);
+				if (matchingSchemeName!=null){	
+					cmbSchemes.SelectedItem = matchingSchemeName;
 				} else {
 					cmbSchemes.SelectedItem = NO_SCHEME;
 				}
