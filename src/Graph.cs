@@ -458,6 +458,19 @@ namespace BitMeter2
 				currentDelimiterOffset = 0;
 			}
 		}
+
+		/// <summary>
+		/// Dividers are spaced in slots, so the interval shrinks as slots widen; DelimiterInterval
+		/// 60 with ScrollInterval 5 puts a line every 12 columns, but never closer than
+		/// MIN_GRAPH_DELIM_INTERVAL.
+		/// </summary>
+		private int DelimiterSlotInterval
+		{
+			get
+			{
+				return Math.Max(DelimiterInterval / ScrollInterval, AppSettings.MIN_GRAPH_DELIM_INTERVAL);
+			}
+		}
 		public long DisplayMaxValue
 		{
 			get
@@ -610,13 +623,7 @@ namespace BitMeter2
 				int scanCount = (int) (DLVirtualBuffer.size > this.Width ? this.Width : DLVirtualBuffer.size);
 				bool isDelimiter = false;
 				
-				// Dividers are spaced in slots, so the interval shrinks as slots widen;
-				// DelimiterInterval 60 with ScrollInterval 5 puts a line every 12 columns, but
-				// never closer than MIN_GRAPH_DELIM_INTERVAL.
-				int currentInterval = DelimiterInterval / ScrollInterval;
-				if (currentInterval < AppSettings.MIN_GRAPH_DELIM_INTERVAL) {
-					currentInterval = AppSettings.MIN_GRAPH_DELIM_INTERVAL;
-				}
+				int currentInterval = DelimiterSlotInterval;
 				
 				for (int i = 0; i < scanCount; i++)
 				{
@@ -1126,10 +1133,9 @@ namespace BitMeter2
 
 				// reposition delimiters - if we advance, we also want the delimiters to advance with us
 				if (currentDelimiterOffset <= 0) {
-					// Offset wraps from 0 to one less than the slot interval of the lines (as in
-					// generateGraphicsObject), shifting the divider lines one slot per advance so
-					// they scroll with the data.
-					currentDelimiterOffset = Math.Max(DelimiterInterval / ScrollInterval, AppSettings.MIN_GRAPH_DELIM_INTERVAL) - 1;
+					// Offset wraps from 0 to DelimiterSlotInterval - 1, shifting the divider lines
+					// one slot per advance so they scroll with the data.
+					currentDelimiterOffset = DelimiterSlotInterval - 1;
 				}
 				else {
 					currentDelimiterOffset--;
