@@ -190,16 +190,11 @@ namespace BitMeter2 {
 						returnData.Append(buff);
 					}
 				} while (bytesRead > 0);
-				// give the connection back, or later checks wait for one
-				webres.Close();
 				// go tell the callback method what the version data is
 				if (versInfoCallback != null) {
 					versInfoCallback(true, processResults(returnData.ToString()));
 				}
 			} catch (Exception e) {
-				if (webres != null) {
-					webres.Close();
-				}
 				// call the UI callback with the exception message
 				if (versInfoCallback != null) {
 					// Any failure, including a bad proxy URL, is reported through the same
@@ -209,6 +204,11 @@ namespace BitMeter2 {
 					results.version = "?.?.?";
 					results.description = Helper.getString("versioncheck.err")+ "\r\n"+e.Message;
 					versInfoCallback(false, results);
+				}
+			} finally {
+				// give the connection back, or later checks wait for one
+				if (webres != null) {
+					webres.Close();
 				}
 			}
 		}
