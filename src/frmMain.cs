@@ -747,8 +747,8 @@ namespace BitMeter2
         }
 
         /// <summary>
-        /// Points the graph at the history's second buffers again, after the history has been read
-        /// anew from its file (a restore from the Settings screen).
+        /// Points the graph at the history's second buffers: on load, and again after the history
+        /// has been read anew from its file (a restore from the Settings screen).
         /// </summary>
         public void reloadHistory()
         {
@@ -804,7 +804,7 @@ namespace BitMeter2
                 helpProvider.HelpNamespace = Application.StartupPath + @"\BitMeter.chm";
                 AppSettings settings = AppSettings.getSettings();
                 this.applySettings(false);
-                graph1.LoadBuffers(DataHistory.getHistory().DLSecondBuffer, DataHistory.getHistory().ULSecondBuffer);
+                reloadHistory();
                 graph1.InfoPaneOffset = -1;
                 graph1.Enabled = true;
                 graph1.ShowUserUnitsOnInfoPane = true;
