@@ -245,7 +245,7 @@ namespace BitMeter2.Tests
 
         public static T Find<T>(Control parent, string name) where T : Control
         {
-            return (T)parent.Controls.Find(name, true)[0];
+            return (T)parent.Controls.Find(name, true).Single();
         }
 
         /// <summary>A link has no public click; this raises it as a mouse click does.</summary>
